@@ -1,0 +1,70 @@
+using System;
+namespace Obretix
+{
+    using System.Windows.Controls;
+    using System.Windows.Media;
+    using System.Windows.Media.Imaging;
+    using System.Windows;
+    using System.Windows.Interop;
+
+    public class WtVisualBehavior
+    {
+        public const string PackPath = "pack://application:,,/";
+        public static void MouseEnter(Button button) {
+            button.Opacity = 0.85;
+        }
+
+        public static void MouseLeave(Button button)
+        {
+            button.Opacity = 1;
+        }
+
+        public static void SetImageBrushFromResource(ImageBrush imageBrush, string resource) {
+            Uri resourceUri = new Uri(WtVisualBehavior.PackPath + resource);
+            BitmapImage temp = new BitmapImage(resourceUri);
+            imageBrush.ImageSource = temp;
+        }
+
+        public static void SetImageFromResource(Image image, string resource)
+        {
+            Uri resourceUri = new Uri(WtVisualBehavior.PackPath + resource);
+            BitmapImage temp = new BitmapImage(resourceUri);
+            image.Source = temp;
+        }
+
+        public static ImageSource GetImageSourceFromResource(string resource)
+        {
+            Uri resourceUri = new Uri(WtVisualBehavior.PackPath + resource);
+            return new BitmapImage(resourceUri);
+        }
+
+        public static bool IsSameResource(Image image, string lastDifferentIndex, string resource) {
+            string imageSource = image.Source.ToString();
+            int indexBeginSubstring = imageSource.LastIndexOf(lastDifferentIndex);
+            int indexEndSubstring = imageSource.Length;
+            imageSource = imageSource.Substring(indexBeginSubstring, indexEndSubstring - indexBeginSubstring);
+            if (imageSource.CompareTo(resource) == 0)
+            {
+                return true;
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        //http://stackoverflow.com/questions/1126701/icon-to-wpf-imagesource
+        public static ImageSource ToImageSource(System.Drawing.Icon icon)
+        {
+            ImageSource imageSource = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            return imageSource;
+        }
+
+        public static Object GetIconByPath(string path)
+        {
+            System.Drawing.Icon temp = System.Drawing.Icon.ExtractAssociatedIcon(path);
+            return ToImageSource(temp);
+        }
+    }
+
+}

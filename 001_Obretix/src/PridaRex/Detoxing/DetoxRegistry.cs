@@ -1,0 +1,257 @@
+//System
+using System.Collections.Generic;
+
+
+//WT
+using Obretix;
+using WtRegistry;
+
+namespace PridaRex.Detoxing
+{
+    /// <summary>
+    /// Every scan runs the shared cleaner for one problem type and returns the problems as plain
+    /// elements, so they can be listed beside file results.
+    /// </summary>
+    public class DetoxRegistry : BaseDetox
+    { 
+        #region Fields
+        /// <summary>
+        /// Static, so one instance serves all scans in this class; Detox does not use it and builds
+        /// its own cleaner.
+        /// </summary>
+        protected static WtRegystryCleaner mCliner = new WtRegystryCleaner();
+        #endregion
+
+        #region Methods
+        #region Scan
+
+        /// <summary>
+        /// Scans the regystry for missing shared dlls
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanMissingSharedDLLs()
+        { 
+            // List<T> is invariant, so a List<WtRegystryProblem> cannot be returned as a
+            // List<WtWindowsElement>; the loop copies each problem into a new list of the base
+            // type. A scan with no problems yields an empty list. The scans below repeat this
+            // pattern.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.SharedDll);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for unused file extesions 
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanUnusedFileExtensions()
+        {
+            // Problems of type Class are the ones reported as unused file extensions.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Class);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for unused type libraries
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanTypeLibraries()
+        {
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.TypeLib);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for software installers left on the regystry
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanApplications()
+        {
+
+            // App problems are reported as software installers left in the registry.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.App);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for application registry parameters set to fonts
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanFonts()
+        {
+            // Fonts problems are listed as application registry values pointing at fonts.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Fonts);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for installer remains
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanInstaller()
+        {
+            // Instal problems are reported as installer remains.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Instal);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+
+        /// <summary>
+        /// Scans the registry for old software
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanObsoleteSoftware()
+        {
+            // ObsSoft problems are listed as obsolete software.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.ObsSoft);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for application run at startup
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanRunAtStartup()
+        {
+            // Startup problems cover applications set to run at startup.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Startup);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+
+        /// <summary>
+        /// Scans the registry for the application that run in the start menu
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanStartMenuOrdering()
+        {
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.StartMenu);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for the sound events ands their soundfiles
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanSoundEvents()
+        {
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.SoundEvent);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for shortcuts from the run command
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanRunInStartMenu()
+        {
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.StartMenu);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for the explorer most recently used (MRUS)
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanExplorerMRUs()
+        {
+            // The Mur problem type backs the Explorer most recently used list.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Mur);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+
+        /// <summary>
+        /// Scans the registry for the windows services
+        /// </summary>
+        /// <returns>The files found</returns>
+        public static List<WtWindowsElement> ScanWindowsServices()
+        {
+            // Services problems are reported as Windows services entries.
+            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Services);
+            List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
+            foreach (WtRegystryProblem item in problems)
+            {
+                dllsList.Add(item);
+            }
+            return dllsList;
+        }
+        #endregion
+
+        #region Detox
+        /// <summary>
+        /// Detoxes the registry
+        /// </summary>
+        /// <param name="element"> </param>
+        public static void Detox(WtWindowsElement element)
+        {
+            // The element must be a WtRegystryProblem, as the scans above produce; any other
+            // element fails the cast. A fresh cleaner is created for each fix instead of reusing
+            // mCliner.
+            WtRegystryCleaner cleaner = new WtRegystryCleaner();
+            cleaner.FixOne((WtRegystryProblem)element); 
+        }
+
+
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,148 @@
+using Microsoft.Win32;
+using System.Collections.Generic;
+using System.IO;
+
+namespace WtRegistry
+{
+    /// <summary>
+    /// Reports recent-file and history keys under the current user and local machine. Each listed
+    /// key that opens and accepts a write becomes a delete-key problem.
+    /// </summary>
+    class WtRegustryMurScaner : WtRegystryScaner
+    {
+        /// <summary>
+        /// Hive roots used as key bases by the element list, so a subclass that overrides config
+        /// can reuse them.
+        /// </summary>
+        protected RegistryKey ROOT = Registry.ClassesRoot;
+        protected RegistryKey USER = Registry.CurrentUser;
+        protected RegistryKey LOCAL = Registry.LocalMachine;
+        protected RegistryKey USERS = Registry.Users;
+        protected WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.Mur;
+        protected List<WtRegystryelement> elements;
+        /// <summary>
+        /// Subkey names directly under HKEY_USERS, filled by createUsernams before config runs.
+        /// </summary>
+        protected List<string> usernames;
+
+        /// <summary>
+        /// Rebuilds the list from scratch on every scan, so repeated scans do not accumulate
+        /// entries. A path listed twice, like RunMRU for the current user, is checked twice and can
+        /// yield two problems for the same key.
+        /// </summary>
+        protected virtual void config()
+        {
+            elements = new List<WtRegystryelement>();
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Doc Find Spec MRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\FindComputerMRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\PrnPortsMRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\RunMRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\StreamMRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Search Assistant\ACMru\5603"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Search Assistant\ACMru\5001"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Search Assistant\ACMru\5647"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\RecentDocs"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Terminal Server Client\Default [MRUnumber]"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\RunMRU"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Search Assistant\ACMru\5603"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Search Assistant\ACMru\5001"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Search Assistant\ACMru\5647"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Windows\CurrentVersion\Explorer\RecentDocs"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Terminal Server Client\Default [MRUnumber]"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Windows\CurrentVersion\Explorer\RunMRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Applets\Paint\Recent File List"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Applets\Wordpad\Recent File List"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\ComDlg32\LastVisitedMRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\ComDlg32\OpenSaveMRU"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\MediaPlayer\Player\RecentURLList"));
+            elements.Add(new WtRegystryelement(USER, @"Identities\{C19958F2-22F3-4C6A-9AE0-12049CE0706F}\Software\Microsoft\Outlook Express\5.0\Recent Stationery List (ID=example)"));
+            elements.Add(new WtRegystryelement(USER, @"Identities\{C19958F2-22F3-4C6A-9AE0-12049CE0706F}\Software\Microsoft\Outlook Express\5.0\Recent Stationery Wide List (ID=example)"));
+            elements.Add(new WtRegystryelement(USER, @"Software\Microsoft\Windows\CurrentVersion\Explorer\Map Network Drive MRU"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Windows\CurrentVersion\Applets\Paint\Recent File List"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Windows\CurrentVersion\Applets\Wordpad\Recent File List"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Windows\CurrentVersion\Explorer\ComDlg32\LastVisitedMRU"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\Windows\CurrentVersion\Explorer\ComDlg32\OpenSaveMRU"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Software\Microsoft\MediaPlayer\Player\RecentURLList"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Identities\{C19958F2-22F3-4C6A-9AE0-12049CE0706F}\Software\Microsoft\Outlook Express\5.0\Recent Stationery List (ID=example)"));
+            elements.Add(new WtRegystryelement(LOCAL, @"Identities\{C19958F2-22F3-4C6A-9AE0-12049CE0706F}\Software\Microsoft\Outlook Express\5.0\Recent Stationery Wide List (ID=example)"));
+        }
+
+        public List<WtRegystryProblem> Scan()
+        {
+            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+
+            // Order matters: usernames must be filled before config, because an override that
+            // calls createUsernameElements reads that list.
+            createUsernams();
+            config();
+
+            WtRegystryProblem problem;
+
+            foreach (WtRegystryelement item in elements)
+            {
+                problem = doElement(item);
+                if (problem != null)
+                    problems.Add(problem);
+            }
+
+            return problems;
+        }
+
+        protected void createUsernams()
+        {
+            // Lists every subkey of HKEY_USERS. If the open returns null, GetSubKeyNames throws
+            // and the whole scan stops.
+            RegistryKey usersProfile = WtRegystryUtils._openSubKey(USERS, "", false, RegWow64Options.KEY_WOW64_32KEY);
+            string[] usernames_array = usersProfile.GetSubKeyNames();
+            usernames = new List<string>();
+
+            foreach (var name in usernames_array)
+                usernames.Add(name);
+        }
+
+        /// <summary>
+        /// Adds one element per user hive by prefixing the hive name, e.g. hive S-1-5-18 and path
+        /// Software\X give S-1-5-18\Software\X under HKEY_USERS.
+        /// </summary>
+        protected void createUsernameElements(string path)
+        {
+            foreach (var name in usernames)
+                elements.Add(new WtRegystryelement(USERS, name + @"\" + path));
+        }
+
+        /// <summary>
+        /// Returns a problem only when the key exists and is writable. A missing key, a read-only
+        /// key or any exception gives null.
+        /// </summary>
+        protected WtRegystryProblem doElement(WtRegystryelement item)
+        {
+            try
+            {
+                RegistryKey apiKey;
+                apiKey = WtRegystryUtils._openSubKey(item.keyBase, item.path, false, RegWow64Options.KEY_WOW64_32KEY);
+                if (apiKey != null)
+                {
+                    try
+                    {
+                        // Writes and then removes a throwaway value to prove write access. If the
+                        // writable open returns null, SetValue throws and the catch returns null.
+                        RegistryKey w = WtRegystryUtils._openSubKey(item.keyBase, item.path, true, RegWow64Options.KEY_WOW64_32KEY);
+                        w.SetValue("testVal", "1");
+                        w.DeleteValue("testVal");
+                        return new WtRegystryProblem(item.keyBase, item.path, "", "", WtRegystriActionType.DELETE_KEY, PROBLEM_TYPE);
+                    }
+                    catch
+                    {
+                        return null;
+                    }
+                    
+                }
+            }
+            catch
+            {
+
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using Microsoft.Win32;
+using System;
+using System.Collections.Generic;
+using WtSystemEnvironment;
+
+namespace WtRegistry
+{
+    /// <summary>
+    /// Finds uninstall entries whose InstallLocation folder is gone and App Paths entries whose
+    /// default value names a missing file. Both are reported as deletes of the whole subkey.
+    /// </summary>
+    class WtRegystryAppScner : WtRegystryScaner
+    {
+        private const string TARGET_PATH = @"Software\Microsoft\Windows\CurrentVersion\Uninstall";
+        private const string TARGET_PATH_APP = @"Software\Microsoft\Windows\CurrentVersion\App Paths";
+        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.App;
+        private const string KEY_VALUE = @"InstallLocation";
+
+        private RegistryKey SECTION = Registry.LocalMachine;
+
+        public List<WtRegystryProblem> Scan()
+        {
+            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            // Both parent keys are assumed to exist. A null key, or a subkey that fails to open,
+            // throws and ends the scan.
+            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            string[] names = apiKey.GetSubKeyNames();
+            RegistryKey volume;
+            string volumeDocs;
+
+            foreach (string name in names)
+            {
+                volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
+
+                // The cast assumes string data; a non-string InstallLocation throws.
+                volumeDocs = (string)volume.GetValue(KEY_VALUE);
+
+                // Entries with a missing or empty InstallLocation are skipped rather than
+                // reported.
+                if (volumeDocs != null && volumeDocs.Length > 0 && !WtSysteEnvironmentManager.Inst.IsSystemFolderExists(volumeDocs))
+                {
+                    problems.Add(new WtRegystryProblem(
+                                SECTION,
+                               TARGET_PATH + @"\" + name,
+                               KEY_VALUE,
+                                volumeDocs,
+                                WtRegystriActionType.DELETE_KEY,
+                                WtRegystriProblemType.App));
+                }
+            }
+
+            apiKey.Close();
+
+            apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH_APP, false, RegWow64Options.KEY_WOW64_32KEY);
+            names = apiKey.GetSubKeyNames();
+            foreach (string name in names)
+            {
+                volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH_APP + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
+
+                // The default value holds the executable path, often in quotes.
+                volumeDocs = (string)volume.GetValue("");
+
+                if (volumeDocs != null && volumeDocs.Length > 0 && !WtSysteEnvironmentManager.Inst.IsSystemFileExists(Clean(volumeDocs)))
+                {
+                    problems.Add(new WtRegystryProblem(
+                                SECTION,
+                                TARGET_PATH_APP + @"\" + name,
+                               "",
+                                volumeDocs,
+                                WtRegystriActionType.DELETE_KEY,
+                                WtRegystriProblemType.App));
+                }
+            }
+            return problems;
+        }
+
+        /// <summary>
+        /// Strips every double quote, e.g. "C:\a b\x.exe" becomes C:\a b\x.exe. Any text after the
+        /// path is kept.
+        /// </summary>
+        protected string Clean(string str)
+        {
+            return str.Replace("\"", "");
+        }
+    }
+}

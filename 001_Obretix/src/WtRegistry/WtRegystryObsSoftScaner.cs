@@ -1,0 +1,94 @@
+using Microsoft.Win32;
+using System;
+using System.Collections.Generic;
+using WtSystemEnvironment;
+
+namespace WtRegistry
+{
+    /// <summary>
+    /// Reports firewall rule values whose App= executable is missing, in every ControlSet key under
+    /// SYSTEM. The fix deletes the rule value.
+    /// </summary>
+    class WtRegystryObsSoftScaner : WtRegystryScaner
+    {
+        private const string TARGET_PATH_FW = @"SYSTEM";
+        private const string FIRE_WAL_PATH = @"services\SharedAccess\Parameters\FirewallPolicy\FirewallRules";
+        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.ObsSoft;
+
+        private RegistryKey SECTION = Registry.LocalMachine;
+
+        public List<WtRegystryProblem> Scan()
+        {
+            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            problems.AddRange(FirewallPolicy());
+            return problems;
+        }
+
+        protected List<WtRegystryProblem> FirewallPolicy()
+        {
+            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH_FW, false, RegWow64Options.KEY_WOW64_32KEY);
+            string[] names = apiKey.GetSubKeyNames();
+            RegistryKey volume;
+            string[] params_path;
+            string data, path;
+
+            foreach (string name in names)
+            {
+                // Only names starting with ControlSet match, e.g. ControlSet001. CurrentControlSet
+                // does not match.
+                if (name.IndexOf("ControlSet") == 0)
+                {
+                    volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+                    // A control set without the rules key gives null here, and GetValueNames then
+                    // throws.
+                    params_path = volume.GetValueNames();
+
+                    foreach (string param_prath in params_path)
+                    {
+                        data = (string)volume.GetValue(param_prath);
+                        path = GetPath(data);
+
+                        if (path != "" && !WtSysteEnvironmentManager.Inst.IsSystemFileExists(path))
+                        {
+                            problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH,
+                                     param_prath,
+                                     data,
+                                     WtRegystriActionType.DELETE_VALUE,
+                                     WtRegystriProblemType.ObsSoft));
+                        }
+                    }
+
+                    volume.Close();
+                }
+            }
+            apiKey.Close();
+            return problems;
+        }
+
+        /// <summary>
+        /// Returns the text from after App= through the first .exe, e.g.
+        /// Action=Allow|App=C:\x\y.exe|Name=z gives C:\x\y.exe. Returns empty when either marker is
+        /// absent, or when .exe comes before App.
+        /// </summary>
+        protected string GetPath(string value)
+        {
+            if (value.IndexOf("App") < 0 || value.IndexOf(".exe") < 0)
+            {
+                return "";
+            }
+
+            if (value.IndexOf(".exe") < value.IndexOf("App"))
+            {
+                return "";
+            }
+
+            int urlStart = value.IndexOf("App=");
+            urlStart += 4;
+            // This is a length, not an end index: it spans from urlStart to four characters past
+            // the start of .exe.
+            int urlEnd = value.IndexOf(".exe") + 4 - urlStart;
+            return value.Substring(urlStart, urlEnd);
+        }
+    }
+}

@@ -1,0 +1,151 @@
+using Microsoft.Win32;
+using System;
+using System.Linq;
+using System.Text;
+
+using Obretix;
+
+namespace WtRegistry
+{
+    /// <summary>
+    /// One reported registry entry: the hive, the path relative to it, the action and the old data.
+    /// Used both for display and by the processor.
+    /// </summary>
+    public class WtRegystryProblem : WtWindowsElement
+    {
+        private string mKeyPath;
+        private string mKeyValue;
+        private WtRegystriActionType mActionType;
+        private WtRegystriProblemType mProblemType;
+        private object mOldValue;
+        private object mNewValue;
+        private RegistryKey mSection;
+
+        /// <summary>
+        /// keyPath is relative to section. keyValue names the checked value; DELETE_KEY handling in
+        /// the processor does not read it. Path on the base element is set to the same key path.
+        /// </summary>
+        public WtRegystryProblem(RegistryKey section,
+            string keyPath,
+            string keyValue,
+             object oldvalue,
+             WtRegystriActionType actionType,
+             WtRegystriProblemType problemType)
+        {
+            mSection = section;
+            mKeyPath = keyPath;
+            mKeyValue = keyValue;
+            mActionType = actionType;
+            mOldValue = oldvalue;
+            // NewValue always stays null; nothing in this class sets it.
+            mNewValue = null;
+            mProblemType = problemType;
+            Path = KepPath;
+            WinElementType = WinElementTypes.Registry;
+        }
+
+        public string KepPath
+        {
+            get
+            {
+                return mKeyPath;
+            }
+        }
+
+        public WtRegystriActionType ActionType
+        {
+            get
+            {
+                return mActionType;
+            }
+        }
+
+        public string KeyValue
+        {
+            get
+            {
+                return mKeyValue;
+            }
+
+        }
+
+        public object OldValue
+        {
+            get
+            {
+                return mOldValue;
+            }
+        }
+
+        public object NewValue
+        {
+            get
+            {
+                return mNewValue;
+            }
+        }
+
+        public string SectionDicr
+        {
+            get
+            {
+                // Hive name as given by RegistryKey.ToString, e.g. HKEY_LOCAL_MACHINE.
+                return mSection.ToString();
+            }
+        }
+
+        public RegistryKey Section
+        {
+            get
+            {
+                return mSection;
+            }
+        }
+
+        public WtRegystriProblemType ProblemType
+        {
+            get
+            {
+                return mProblemType;
+            }
+        }
+
+        public string ProblemTypeDesc
+        {
+            get
+            {
+                return WtRegystryUtils.ProblemTypeToString(mProblemType);
+            }
+        }
+
+        /// <summary>
+        /// Multi-line report text: type, hive and key first, then an action block with fixed
+        /// labels.
+        /// </summary>
+        public override string ToString()
+        {
+            StringBuilder res = new StringBuilder();
+
+            res.Append("Problem type=" + ProblemTypeDesc + "\nSection=" + SectionDicr + "\nKey=" + KepPath + "\n");
+
+            if (ActionType == WtRegystriActionType.DELETE_KEY)
+            {
+                res.Append("Action type = DELETE_KEYE\nValue=" + KeyValue + "\nOld Value=" + OldValue);
+            }
+            else if (ActionType == WtRegystriActionType.DELETE_VALUE)
+            {
+                res.Append("Action type = DELETE_VALUE\nValue=" + KeyValue + "\nOld Value=" + OldValue);
+            }
+            else if (ActionType == WtRegystriActionType.CHANGE_VALUE)
+            {
+                res.Append("Action type = CHANGE_VALUE\nValue=" + KeyValue + "\nOld Value=" + OldValue + "\n New Value=" + NewValue);
+            }
+            else
+            {
+                res.Append("bed problem");
+            }
+
+            return res.ToString();
+        }
+    }
+}

@@ -1,0 +1,74 @@
+using Microsoft.Win32;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using WtSystemEnvironment;
+
+namespace WtRegistry
+{
+    /// <summary>
+    /// Reads AppUserModelId from each app key and reports the key when the id contains a start menu
+    /// location but no file exists at it.
+    /// </summary>
+    public class WtRegystryStartMenuScaner : WtRegystryScaner
+    {
+        private const string TARGET_PATH = @"Software\Microsoft\Windows\CurrentVersion\Explorer\StartMenu\StartPanel\MFUDesktopStart\Apps";
+        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.StartMenu;
+        private const string TARGET_DIR = @"%USERSPROFILE%\Start Menu\Programs";
+        private static string[] mTargetDirKeys = { @"%USERSPROFILE%\Start Menu\Programs", @"%CSIDL_COMMON_STARTMENU%\Programs", @"%CSIDL_COMMON_STARTMENU%" };
+
+        private RegistryKey SECTION = Registry.CurrentUser;
+
+        public List<WtRegystryProblem> Scan()
+        {
+            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            string[] names = apiKey.GetSubKeyNames();
+            RegistryKey volume;
+            string volumeDocs;
+            string[] keys;
+            bool findKeypath;
+
+            foreach (string name in names)
+            {
+                volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
+                keys = volume.GetSubKeyNames();
+
+                // Runs once per subkey, each time reading the app key's own value. An app with no
+                // subkeys is never checked, and one with n subkeys can add n equal problems.
+                foreach (string key in keys)
+                {
+                    volumeDocs = (string)volume.GetValue("AppUserModelId");
+                    findKeypath = false;
+
+                    foreach (string mTargetDir in mTargetDirKeys)
+                    {
+                        if (mTargetDir.Length == 0 && volumeDocs.Length == 0)
+                        {
+                            findKeypath = true;
+                        }
+                        else if (volumeDocs.IndexOf(mTargetDir) > 0)
+                        {
+                            findKeypath = true;
+                        }
+                    }
+
+                    if (findKeypath && !File.Exists(volumeDocs))
+                    {
+                        problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH + @"\" + name,
+                                    "AppUserModelId",
+                                   volumeDocs,
+                                    WtRegystriActionType.DELETE_KEY,
+                                    WtRegystriProblemType.StartMenu));
+                    }
+                }
+
+                volume.Close();
+            }
+
+            apiKey.Close();
+
+            return problems;
+        }
+    }
+}

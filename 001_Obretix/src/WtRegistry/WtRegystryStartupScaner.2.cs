@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
+using WtSystemEnvironment;
+
+namespace WtRegistry
+{
+    /// <summary>
+    /// Checks the Run and RunOnce values under both HKCU and HKLM in the 32-bit view. Each value
+    /// whose command line doesn't lead to an existing file gives one delete-value problem.
+    /// </summary>
+    public class WtRegystryStartupScaner : WtRegystryScaner
+    {
+        private const string TARGET_PATH_RUN = @"Software\Microsoft\Windows\CurrentVersion\Run";
+        private const string TARGET_PATH_RUN_ONCE = @"Software\Microsoft\Windows\CurrentVersion\RunOnce";
+        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.Startup;
+
+        private RegistryKey SECTION_USER = Registry.CurrentUser;
+        private RegistryKey SECTION_MACHINE = Registry.LocalMachine;
+
+        public List<WtRegystryProblem> Scan()
+        {
+            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
+
+            res.AddRange(Action(SECTION_USER, TARGET_PATH_RUN));
+            res.AddRange(Action(SECTION_USER, TARGET_PATH_RUN_ONCE));
+            res.AddRange(Action(SECTION_MACHINE, TARGET_PATH_RUN));
+            res.AddRange(Action(SECTION_MACHINE, TARGET_PATH_RUN_ONCE));
+
+            return res;
+        }
+
+        private List<WtRegystryProblem> Action(RegistryKey section, string targetPath)
+        {
+            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
+            RegistryKey key = WtRegystryUtils._openSubKey(section, targetPath, false, RegWow64Options.KEY_WOW64_32KEY);
+
+            string[] names = key.GetValueNames();
+            string fullName;
+            foreach (String n in names)
+            {
+                // The value data is a command line, so it is reduced to the executable path before
+                // the file check.
+                fullName = ClearPath((string)key.GetValue(n));
+
+                if (!WtSysteEnvironmentManager.Inst.IsSystemFileExists(fullName))
+                {
+                    Console.WriteLine(fullName);
+                    res.Add(new WtRegystryProblem(section, targetPath, n, key.GetValue(n), WtRegystriActionType.DELETE_VALUE, WtRegystriProblemType.Startup));
+                }
+            }
+            key.Close();
+
+            return res;
+        }
+
+        /// <summary>
+        /// Drops one leading quote and cuts just after the first ".exe". For example,
+        /// "C:\App\a.exe" /min becomes C:\App\a.exe. The match is case-sensitive, so ".EXE" or a
+        /// command without ".exe" is passed on whole.
+        /// </summary>
+        private string ClearPath(string path)
+        {
+            if (path.Length == 0)
+                return "";
+            
+            string n_path = "";
+            if (path[0] == '\"') //some data begin to with "
+                n_path = path.Substring(1);
+            else
+                n_path = path;
+
+            int end = n_path.IndexOf(".exe");
+            if (end != -1)
+                n_path = n_path.Substring(0, end + 4);
+
+            return n_path;
+        }
+
+    }
+}

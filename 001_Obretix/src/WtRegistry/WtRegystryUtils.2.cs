@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Win32;
+using System.Runtime.InteropServices;
+
+namespace WtRegistry
+{
+    public class WtRegystryUtils
+    {
+        [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
+        public static extern int RegOpenKeyEx(IntPtr hKey, string subKey,
+            int ulOptions, int samDesired, out int phkResult);
+
+        private static Dictionary<WtRegystriProblemType, string> mProblemTypeDisriptions = new Dictionary<WtRegystriProblemType, string>() { 
+            { WtRegystriProblemType.SharedDll, "Missing Shared DLLs" }, 
+            { WtRegystriProblemType.Class, "ActiveX and Class Issues" }, 
+            { WtRegystriProblemType.Services, "Windows Services" }, 
+            { WtRegystriProblemType.Fonts, "Fonts" }, 
+            { WtRegystriProblemType.Startup, "Run At Startup" }, 
+            { WtRegystriProblemType.SoundEvent, "Sound Events" }, 
+            { WtRegystriProblemType.TypeLib, "Type Libraries" }, 
+            { WtRegystriProblemType.Instal, "Instaler" }, 
+            { WtRegystriProblemType.App, "Applications Application Paths" }, 
+            { WtRegystriProblemType.StartMenu, "Start Menu Ordering" }, 
+            { WtRegystriProblemType.Mur, "MUR" }, 
+            { WtRegystriProblemType.ObsSoft, "Obs Soft" }
+        };
+
+        /// <summary>
+        /// Types not in the table map to "unknown problem".
+        /// </summary>
+        public static string ProblemTypeToString(WtRegystriProblemType problemType)
+        {
+            if (mProblemTypeDisriptions.ContainsKey(problemType))
+                return mProblemTypeDisriptions[problemType];
+
+            return "unknown problem";
+        }
+
+        /// <summary>
+        /// Opens a key through RegOpenKeyEx so a WOW64 view flag can be ORed into the access mask.
+        /// It returns null when the parent is null, its handle is zero, or the open fails, so
+        /// callers must check the result.
+        /// </summary>
+        public static RegistryKey _openSubKey(RegistryKey parentKey, string subKeyName, bool writable, RegWow64Options options)
+        {
+            if (parentKey == null || _getRegistryKeyHandle(parentKey) == IntPtr.Zero)
+                return null;
+
+            const uint KEY_QUERY_VALUE = 0x0001;
+            const uint KEY_ENUMERATE_SUB_KEYS = 0x0008;
+            const uint KEY_READ = 0x20019;
+            const uint KEY_WRITE = 0x20006;
+            const int ERROR_SUCCESS = 0;
+            // KEY_READ already contains the query and enumerate bits. When writable is set, the
+            // mask is replaced by KEY_WRITE alone.
+            uint flags = KEY_QUERY_VALUE | KEY_ENUMERATE_SUB_KEYS | KEY_READ;
+            if (writable)
+                flags = KEY_WRITE;
+
+            int result;
+            int rc = RegOpenKeyEx(_getRegistryKeyHandle(parentKey), subKeyName, 0, (int)flags | (int)options, out result);
+            if (rc != ERROR_SUCCESS)
+                return null;
+
+            // The wrapper is built with ownsHandle false, so disposing the returned key does not
+            // close the native handle.
+            RegistryKey sk = _pointerToRegistryKey(new IntPtr(result), writable, false);
+
+            return sk;
+        }
+
+        /// <summary>
+        /// Reads RegistryKey's private "hkey" field by reflection. This depends on .NET Framework
+        /// internals, and the lookup fails if the field is renamed.
+        /// </summary>
+        private static IntPtr _getRegistryKeyHandle(RegistryKey registryKey)
+        {
+            Type type = typeof(RegistryKey);
+            System.Reflection.FieldInfo info = type.GetField("hkey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            System.Runtime.InteropServices.SafeHandle sh = (System.Runtime.InteropServices.SafeHandle)info.GetValue(registryKey);
+            IntPtr ptr = sh.DangerousGetHandle();
+            return ptr;
+        }
+
+        private static RegistryKey _pointerToRegistryKey(IntPtr hKey, bool writable, bool ownsHandle)
+        {
+            // Create a new Microsoft.Win32.SafeHandles.SafeRegistryHandle 
+            // from this handle.
+            System.Reflection.BindingFlags privateConstructors = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+
+            // SafeRegistryHandle is taken from the assembly that holds
+            // SafeHandleZeroOrMinusOneIsInvalid. Its non-public (IntPtr, bool) constructor is
+            // invoked, then RegistryKey's private (SafeRegistryHandle, bool) constructor.
+            Type safeRegistryHandleType = typeof(Microsoft.Win32.SafeHandles.SafeHandleZeroOrMinusOneIsInvalid).Assembly.GetType("Microsoft.Win32.SafeHandles.SafeRegistryHandle");
+            Type[] safeRegistryHandleConstructorTypes = new Type[] { typeof(IntPtr), typeof(Boolean) };
+            System.Reflection.ConstructorInfo safeRegistryHandleConstructor = safeRegistryHandleType.GetConstructor(privateConstructors, null, safeRegistryHandleConstructorTypes, null);
+            object safeHandle = safeRegistryHandleConstructor.Invoke(new object[] { hKey, ownsHandle });
+
+            // Create a new Registry key using the private constructor using the 
+            // SafeRegistryHandle we created above.
+            Type registryKeyType = typeof(Microsoft.Win32.RegistryKey);
+            Type[] registryKeyConstructorTypes = new Type[] { safeRegistryHandleType, typeof(Boolean) };
+            System.Reflection.ConstructorInfo registryKeyConstructor = registryKeyType.GetConstructor(privateConstructors, null, registryKeyConstructorTypes, null);
+            RegistryKey result;
+            result = (RegistryKey)registryKeyConstructor.Invoke(new object[] { safeHandle, writable });
+            return result;
+        }
+
+    }
+}

@@ -1,0 +1,27 @@
+using System.Diagnostics;
+
+namespace DMPCBMsg {
+  public class Processing {
+    private const string BuyAddress3 = "http://shop.example/order-f3/";
+    private const string BuyAddress4 = "http://shop.example/order-f4/";
+
+    /// <summary>
+    /// Browser codes open one order page and the recycle bin code the other. Any other code opens
+    /// nothing.
+    /// </summary>
+    public void DoIt(string parameter) {
+      switch (parameter) {
+        case Constants.CodeInternetExplorer:
+        case Constants.CodeMozillaFirefox:
+        case Constants.CodeGoogleChrome:
+        case Constants.CodeOpera:
+        case Constants.CodeSafari:
+          Process.Start(BuyAddress4);
+          break;
+        case Constants.CodeRecycleBin:
+          Process.Start(BuyAddress3);
+          break;
+      }
+    }
+  }
+}

@@ -1,0 +1,9 @@
+namespace Updater
+{
+    public enum ApType
+    {
+        Executable,
+        Service,
+        Driver
+    }
+}

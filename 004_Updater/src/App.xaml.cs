@@ -1,0 +1,37 @@
+namespace Updater
+{
+    using System;
+    using System.Threading;
+    using System.Windows;
+
+    public partial class App
+    {
+        private const string ApplicationName = "Updater";
+
+        private Mutex mut;
+
+        public static string[] mArgs;
+
+        private void Application_Startup(object sender, StartupEventArgs e)
+        {
+            try
+            {
+                bool flag;
+                mut = new Mutex(true, ApplicationName, out flag);
+                if (e.Args.Length > 0)
+                {
+                    mArgs = e.Args;
+                }
+
+                if (!flag)
+                {
+                    Shutdown();
+                }
+            }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,85 @@
+namespace Updater
+{
+    using System;
+    using System.ComponentModel;
+    using System.Threading;
+    using System.Windows;
+
+    /// <summary>
+    ///     Логика взаимодействия для MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        #region .ctor
+
+        public MainWindow()
+        {
+            this.InitializeComponent();
+            var args = App.mArgs;
+            if (args == null)
+            {
+                this.Close();
+                return;
+            }
+
+            if (args[0].Contains(this.StartArg))
+            {
+                this.isSuccessFinishing = false;
+                UpdateProcessing.ProgressBarEvent += this.ProgressBarProgress;
+                UpdateProcessing.CloseEvent += this.CloseEx;
+                this.updatingThread = new Thread(this.Updating);
+                this.updatingThread.Start();
+            }
+            else
+            {
+                this.Close();
+            }
+        }
+
+        #endregion
+
+        #region Private
+
+        private string StartArg = "http";
+
+        private Thread updatingThread;
+
+        private bool isSuccessFinishing;
+
+        private void Updating()
+        {
+            var up = new UpdateProcessing();
+            up.StartUpdate();
+        }
+
+        #endregion
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            if (this.updatingThread != null && !this.isSuccessFinishing)
+            {
+                this.updatingThread.Abort();
+
+                Thread.Sleep(2000);
+                UpdateProcessing.RestoreOldData();
+            }
+        }
+
+        private void ProgressBarProgress(double progress, string message)
+        {
+            this.loadingBar.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                loadingBar.Value = progress;
+                loadingLabel.Content = message;
+            }));
+        }
+
+        private void CloseEx()
+        {
+            this.loadingBar.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                isSuccessFinishing = true;
+                Close();
+            }));
+        }
+    }
+}

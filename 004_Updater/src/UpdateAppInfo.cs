@@ -1,0 +1,42 @@
+namespace Updater
+{
+    public class UpdateAppInfo
+    {
+        #region Metods
+
+        public UpdateAppInfo(string fullName, ApType type)
+        {
+            FullName = fullName;
+            Type = type;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string Name
+        {
+            get
+            {
+                int first = 0;
+                if (FullName.Contains("/"))
+                {
+                    first = FullName.LastIndexOf("/");
+                }
+                return FullName.Substring(first, FullName.LastIndexOf(".") - first);
+            }
+        }
+
+        public string NameWithExtention
+        {
+            get
+            {
+                return FullName.Substring(FullName.LastIndexOf("/"), FullName.Length - FullName.LastIndexOf("/"));
+            }
+        }
+        public string FullName { get; set; }
+
+        public ApType Type { get; set; }
+        #endregion
+    }
+}
