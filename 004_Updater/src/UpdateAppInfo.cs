@@ -21,7 +21,7 @@ namespace Updater
                 int first = 0;
                 if (FullName.Contains("/"))
                 {
-                    first = FullName.LastIndexOf("/");
+                    first = FullName.LastIndexOf("/") + 1;
                 }
                 return FullName.Substring(first, FullName.LastIndexOf(".") - first);
             }
