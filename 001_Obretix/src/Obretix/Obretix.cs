@@ -6,6 +6,46 @@ namespace Obretix
     using System.IO;
     using System.Runtime.InteropServices;
     using System.Text;
+    using Microsoft.Win32;
+
+    public enum WtDriveTypes
+    {
+        CDRom,
+        Fixed,
+        Removable
+    }
+
+    /// <summary>
+    /// The running Windows: Name is its version string, Edition the EditionID that Windows keeps in
+    /// the registry (empty where there is none).
+    /// </summary>
+    public class WtOSVersionInfo
+    {
+        private const string CurrentVersionKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion";
+
+        public static string Name
+        {
+            get
+            {
+                return Environment.OSVersion.VersionString;
+            }
+        }
+
+        public static string Edition
+        {
+            get
+            {
+                try
+                {
+                    return Convert.ToString(Registry.GetValue(CurrentVersionKey, "EditionID", string.Empty));
+                }
+                catch
+                {
+                    return string.Empty;
+                }
+            }
+        }
+    }
 
     public class WtDrive
     {

@@ -1,6 +1,4 @@
 using System.Windows;
-using PridaRex.Properties;
-using WPFMessageBox;
 
 namespace PridaRex
 {

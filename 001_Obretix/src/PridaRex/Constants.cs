@@ -2,11 +2,9 @@ using System;
 using System.IO;
 using System.Diagnostics;
 
-using WPFMessageBoxClasses;
 
 using Obretix;
 
-using PridaRex.Managers;
 
 using Microsoft.Win32;
 

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Input;
 using PridaRex.Controls;
 using Obretix;
-using WPFMessageBox;
 
 namespace PridaRex
 {

@@ -67,7 +67,7 @@ namespace WtRegistry
             elements.Add(new WtRegystryelement(LOCAL, @"Identities\{C19958F2-22F3-4C6A-9AE0-12049CE0706F}\Software\Microsoft\Outlook Express\5.0\Recent Stationery Wide List (ID=example)"));
         }
 
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
 

@@ -18,7 +18,7 @@ namespace WtRegistry
 
         private RegistryKey SECTION = Registry.LocalMachine;
 
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
             // Both parent keys are assumed to exist. A null key, or a subkey that fails to open,

@@ -20,7 +20,7 @@ namespace WtRegistry
         private RegistryKey SECTION = Registry.ClassesRoot;
         private WtSysteEnvironmentManager mSysteEnvironmentManager = WtSysteEnvironmentManager.Inst;
 
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
             // Class key names reported in pass one, matched against in pass two.

@@ -19,7 +19,7 @@ namespace WtRegistry
         private RegistryKey SECTION_ROOT = Registry.ClassesRoot;
         private RegistryKey SECTION_USER = Registry.CurrentUser;
         private RegistryKey SECTION_MACH = Registry.LocalMachine;
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
 

@@ -17,7 +17,7 @@ namespace WtRegistry
 
         private RegistryKey SECTION = Registry.LocalMachine;
 
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
             problems.AddRange(FirewallPolicy());

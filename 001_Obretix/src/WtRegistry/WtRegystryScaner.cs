@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace WtRegistry
 {
     /// <summary>
-    /// Base scanner. This Scan always returns an empty list; derived scanners declare their own
-    /// Scan.
+    /// Base scanner. This Scan returns an empty list; each derived scanner overrides it, so
+    /// WtRegystryCleaner.Scan reaches the scanner registered for the type.
     /// </summary>
     public class WtRegystryScaner
     {
@@ -25,7 +25,7 @@ namespace WtRegistry
                 return mCleaner;
             }
         }
-        public List<WtRegystryProblem> Scan()
+        public virtual List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
 

@@ -8,14 +8,14 @@ namespace WtRegistry
     /// SharedDLLs value names are the file paths themselves, and the value data is kept as the old
     /// value.
     /// </summary>
-    public class WtRegystrySharedDllsScaner : WtRegystryScaner
+    public partial class WtRegystrySharedDllsScaner : WtRegystryScaner
     {
         private const string TARGET_PATH = @"SOFTWARE\Microsoft\Windows\CurrentVersion\SharedDLLs";
         private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.SharedDll;
 
         private RegistryKey SECTION = Registry.LocalMachine;
 
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
             RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);

@@ -6,7 +6,7 @@ using WtSystemEnvironment;
 
 namespace WtRegistry
 {
-    internal class WtRegystrySoundEventScaner : WtRegystryScaner
+    partial class WtRegystrySoundEventScaner : WtRegystryScaner
     {
         private const string TARGET_PATH = @"AppEvents\Schemes\Apps";
         private const string TARGET_LEBEL_PATH = @"AppEvents\EventLabels";
@@ -18,7 +18,7 @@ namespace WtRegistry
         /// <summary>
         /// deleteItems is reset on every scan and filled by getProblem as problems are found.
         /// </summary>
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> res = new List<WtRegystryProblem>();
             RegistryKey key = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);

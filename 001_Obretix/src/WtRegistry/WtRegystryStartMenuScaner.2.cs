@@ -11,7 +11,7 @@ namespace WtRegistry
     /// under other version numbers are not covered. The problem type is StartMenu, which
     /// WtRegystryUtils shows as "Start Menu Ordering".
     /// </summary>
-    class WtRegystryStartMenuScaner : WtRegustryMurScaner
+    partial class WtRegystryStartMenuScaner : WtRegustryMurScaner
     {
         protected override void config()
         {

@@ -8,18 +8,17 @@ namespace WtRegistry
 {
     /// <summary>
     /// Reads AppUserModelId from each app key and reports the key when the id contains a start menu
-    /// location but no file exists at it.
+    /// location but no file exists at it, then adds the MRU keys that the .2 part configures.
     /// </summary>
-    public class WtRegystryStartMenuScaner : WtRegystryScaner
+    partial class WtRegystryStartMenuScaner
     {
         private const string TARGET_PATH = @"Software\Microsoft\Windows\CurrentVersion\Explorer\StartMenu\StartPanel\MFUDesktopStart\Apps";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.StartMenu;
         private const string TARGET_DIR = @"%USERSPROFILE%\Start Menu\Programs";
         private static string[] mTargetDirKeys = { @"%USERSPROFILE%\Start Menu\Programs", @"%CSIDL_COMMON_STARTMENU%\Programs", @"%CSIDL_COMMON_STARTMENU%" };
 
         private RegistryKey SECTION = Registry.CurrentUser;
 
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
             RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
@@ -68,6 +67,7 @@ namespace WtRegistry
 
             apiKey.Close();
 
+            problems.AddRange(base.Scan());
             return problems;
         }
     }

@@ -5,11 +5,7 @@ using WtSystemEnvironment;
 
 namespace WtRegistry
 {
-    /// <summary>
-    /// Checks the Run and RunOnce values under both HKCU and HKLM in the 32-bit view. Each value
-    /// whose command line doesn't lead to an existing file gives one delete-value problem.
-    /// </summary>
-    public class WtRegystryStartupScaner : WtRegystryScaner
+    public partial class WtRegystryStartupScaner : WtRegystryScaner
     {
         private const string TARGET_PATH_RUN = @"Software\Microsoft\Windows\CurrentVersion\Run";
         private const string TARGET_PATH_RUN_ONCE = @"Software\Microsoft\Windows\CurrentVersion\RunOnce";
@@ -18,22 +14,13 @@ namespace WtRegistry
         private RegistryKey SECTION_USER = Registry.CurrentUser;
         private RegistryKey SECTION_MACHINE = Registry.LocalMachine;
 
-        public List<WtRegystryProblem> Scan()
-        {
-            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
-
-            res.AddRange(Action(SECTION_USER, TARGET_PATH_RUN));
-            res.AddRange(Action(SECTION_USER, TARGET_PATH_RUN_ONCE));
-            res.AddRange(Action(SECTION_MACHINE, TARGET_PATH_RUN));
-            res.AddRange(Action(SECTION_MACHINE, TARGET_PATH_RUN_ONCE));
-
-            return res;
-        }
-
         private List<WtRegystryProblem> Action(RegistryKey section, string targetPath)
         {
             List<WtRegystryProblem> res = new List<WtRegystryProblem>();
             RegistryKey key = WtRegystryUtils._openSubKey(section, targetPath, false, RegWow64Options.KEY_WOW64_32KEY);
+            // A missing key is expected here and yields an empty list.
+            if (key == null)
+                return res;
 
             string[] names = key.GetValueNames();
             string fullName;

@@ -6,10 +6,11 @@ using WtSystemEnvironment;
 namespace WtRegistry
 {
     /// <summary>
-    /// Reports Run and RunOnce style values under HKEY_LOCAL_MACHINE whose target is missing; the
-    /// fix deletes the value.
+    /// Reports Run and RunOnce style values under HKEY_LOCAL_MACHINE, and the Run and RunOnce
+    /// values of the .2 part under HKEY_CURRENT_USER, whose program is missing; the fix deletes
+    /// the value.
     /// </summary>
-    public class WtRegystryStartupScaner : WtRegystryScaner
+    public partial class WtRegystryStartupScaner : WtRegystryScaner
     {
         private const string TARGET_DIR = @"%USERSPROFILE%\Start Menu\Programs\Startup";
         private const string DEFAULT_DIR = @"%PROGRAMFILES%\StartupPath";
@@ -22,14 +23,13 @@ namespace WtRegistry
         private const string NAME_KEY7 = @"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnceEx\0001";
         private const string NAME_KEY8 = @"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnceEx\0001\Depend";
 
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.Fonts;
-
-        private RegistryKey SECTION = Registry.LocalMachine;
-
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
 
+            // HKLM's Run and RunOnce are NAME_KEY1 and NAME_KEY2, so each key is read once.
+            problems.AddRange(Action(SECTION_USER, TARGET_PATH_RUN));
+            problems.AddRange(Action(SECTION_USER, TARGET_PATH_RUN_ONCE));
             problems.AddRange(worcer(NAME_KEY1));
             problems.AddRange(worcer(NAME_KEY2));
             problems.AddRange(worcer(NAME_KEY3));
@@ -46,44 +46,7 @@ namespace WtRegistry
 
         protected List<WtRegystryProblem> worcer(string targetPath, string add = "")
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
-            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, targetPath + add, false, RegWow64Options.KEY_WOW64_32KEY);
-            // A missing key is expected here and yields an empty list.
-            if (apiKey == null)
-            {
-                return problems;
-            }
-            string[] names = apiKey.GetValueNames();
-
-            string data, pathStorage;
-
-            foreach (string name in names)
-            {
-                // The cast assumes string data; any other type throws.
-                data = (string)apiKey.GetValue(name);
-                pathStorage = "";
-
-                // Data without a drive marker is checked with TARGET_DIR prepended as is.
-                if (data.IndexOf(@":\") == -1)
-                {
-                    pathStorage = TARGET_DIR;
-                }
-
-                // The whole value is checked, arguments and quotes included.
-                if (!WtSysteEnvironmentManager.Inst.IsSystemFileExists(pathStorage + data))
-                {
-                    // The path keeps the suffix, so the fix opens the same key that was read.
-                    problems.Add(new WtRegystryProblem(SECTION, targetPath + add,
-                               name,
-                                data,
-                                WtRegystriActionType.DELETE_VALUE,
-                                WtRegystriProblemType.Startup));
-                }
-            }
-
-            apiKey.Close();
-
-            return problems;
+            return Action(SECTION_MACHINE, targetPath + add);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace WtRegistry
     /// top-level keys whose CLSID default value names one of those entries. Third, Interface
     /// entries whose references match no known TypeLib or CLSID id.
     /// </summary>
-    public class WtRegystryTypeLebScaner : WtRegystryScaner
+    public partial class WtRegystryTypeLebScaner : WtRegystryScaner
     {
         private const string TARGET_PATH = @"CLSID";
 
@@ -23,7 +23,7 @@ namespace WtRegistry
 
         private List<string> keys;
 
-        public List<WtRegystryProblem> Scan()
+        public override List<WtRegystryProblem> Scan()
         {
             List<WtRegystryProblem> res = new List<WtRegystryProblem>();
             List<string> resTrues = new List<string>();

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 
 namespace WtRegistry
 {
-    public class WtRegystryUtils
+    public partial class WtRegystryUtils
     {
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
         public static extern int RegOpenKeyEx(IntPtr hKey, string subKey,
@@ -40,13 +40,16 @@ namespace WtRegistry
 
         /// <summary>
         /// Opens a key through RegOpenKeyEx so a WOW64 view flag can be ORed into the access mask.
-        /// It returns null when the parent is null, its handle is zero, or the open fails, so
-        /// callers must check the result.
+        /// It returns null when the parent is null or the open fails, so callers must check the
+        /// result. A key with no native handle (Mono's registry) is opened with OpenSubKey.
         /// </summary>
         public static RegistryKey _openSubKey(RegistryKey parentKey, string subKeyName, bool writable, RegWow64Options options)
         {
-            if (parentKey == null || _getRegistryKeyHandle(parentKey) == IntPtr.Zero)
+            if (parentKey == null)
                 return null;
+
+            if (_getRegistryKeyHandle(parentKey) == IntPtr.Zero)
+                return parentKey.OpenSubKey(subKeyName, writable);
 
             const uint KEY_QUERY_VALUE = 0x0001;
             const uint KEY_ENUMERATE_SUB_KEYS = 0x0008;
@@ -73,12 +76,14 @@ namespace WtRegistry
 
         /// <summary>
         /// Reads RegistryKey's private "hkey" field by reflection. This depends on .NET Framework
-        /// internals, and the lookup fails if the field is renamed.
+        /// internals; where the field is missing, the key has no native handle and Zero is returned.
         /// </summary>
         private static IntPtr _getRegistryKeyHandle(RegistryKey registryKey)
         {
             Type type = typeof(RegistryKey);
             System.Reflection.FieldInfo info = type.GetField("hkey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            if (info == null)
+                return IntPtr.Zero;
             System.Runtime.InteropServices.SafeHandle sh = (System.Runtime.InteropServices.SafeHandle)info.GetValue(registryKey);
             IntPtr ptr = sh.DangerousGetHandle();
             return ptr;

@@ -47,58 +47,7 @@ namespace WtRegistry
         TypeLib,
         ObsSoft
     };
-    public class WtRegystryUtils
+    public partial class WtRegystryUtils
     {
-        /// <summary>
-        /// Opens name under key with OpenSubKey and the writable flag. Returns null for a missing
-        /// key; OpenSubKey throws when access is denied.
-        /// </summary>
-        public static RegistryKey _openSubKey(
-                    RegistryKey key,
-                    string name,
-                    bool writable,
-                    RegWow64Options options)
-        {
-            return key.OpenSubKey(name, writable);
-        }
-
-        /// <summary>
-        /// Display text for reports; a value outside the enum gives error.
-        /// </summary>
-        public static string ProblemTypeToString(WtRegystriProblemType problemType)
-        {
-            switch (problemType)
-            {
-                case WtRegystriProblemType.SharedDll:
-                    return "SharedDll";
-                case WtRegystriProblemType.Class:
-                    return "Class";
-                case WtRegystriProblemType.Mur:
-                    return "Mur";
-                case WtRegystriProblemType.Services:
-                    return "Services";
-                case WtRegystriProblemType.Fonts:
-                    return "Fonts";
-                case WtRegystriProblemType.Startup:
-                    return "Startup";
-                case WtRegystriProblemType.SoundEvent:
-                    return "SoundEvent";
-                case WtRegystriProblemType.Instal:
-                    return "Instal";
-                case WtRegystriProblemType.App:
-                    return "App";
-                case WtRegystriProblemType.StartMenu:
-                    return "StartMenu";
-                case WtRegystriProblemType.Reestart:
-                    return "Reestart";
-                case WtRegystriProblemType.TypeLib:
-                    return "TypeLib";
-                case WtRegystriProblemType.ObsSoft:
-                    return "ObsSoft";
-                default:
-                    return "error";
-            }
-
-        }
     }
 }

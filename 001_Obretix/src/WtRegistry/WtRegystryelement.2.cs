@@ -5,7 +5,7 @@ namespace WtRegistry
     /// <summary>
     /// A key to check: a hive base plus a path relative to it.
     /// </summary>
-    public class WtRegystryelement
+    public partial class WtRegystryelement
     {
         public RegistryKey keyBase
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using IWshRuntimeLibrary;
 using Microsoft.Win32;
-using WPFMessageBox;
 
 namespace Obretix.Applications.Browsers
 {

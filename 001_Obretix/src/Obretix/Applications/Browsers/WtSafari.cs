@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using ShellNet;
-using WPFMessageBox;
 using IWshRuntimeLibrary;
 using Microsoft.Win32;
 
