@@ -1,0 +1,121 @@
+extern alias Cleaner;
+
+using System;
+using System.IO;
+using System.Linq;
+using Cleaner::PridaRex;
+using Cleaner::WtRegistry;
+using Cleaner::WtSystemEnvironment;
+using Microsoft.Win32;
+using Xunit;
+
+public class RegistryRuleTests
+{
+    private static string[] Reported(WtRegystriProblemType type)
+    {
+        return new WtRegystryCleaner().Scan(type).Select(problem => problem.KeyValue).ToArray();
+    }
+
+    private static void SetValues(RegistryKey section, string path, params string[] nameAndData)
+    {
+        using (RegistryKey key = section.CreateSubKey(path))
+        {
+            for (int i = 0; i < nameAndData.Length; i += 2)
+            {
+                key.SetValue(nameAndData[i], nameAndData[i + 1]);
+            }
+        }
+    }
+
+    [Fact]
+    public void FontsAreLookedUpInTheWindowsFontsFolder()
+    {
+        string windows = Scratch.NewFolder();
+        Scratch.NewFile(windows, Path.Combine("Fonts", "present.ttf"));
+        Environment.SetEnvironmentVariable("WINDIR", windows);
+        SetValues(Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts",
+            "Present (TrueType)", "present.ttf", "Gone (TrueType)", "gone.ttf");
+
+        Assert.Equal(new[] { "Gone (TrueType)" }, Reported(WtRegystriProblemType.Fonts));
+    }
+
+    [Fact]
+    public void StartupCommandsAreCheckedWithoutQuotesAndArgumentsAndEachOnce()
+    {
+        string folder = Scratch.NewFolder();
+        string app = Scratch.NewFile(folder, "app.exe");
+        SetValues(Registry.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Run",
+            "UserApp", "\"" + app + "\" /min", "UserGone", "\"" + Path.Combine(folder, "gone.exe") + "\" -x");
+        SetValues(Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Run",
+            "MachineApp", app + " --tray", "MachineGone", Path.Combine(folder, "old.exe"));
+        SetValues(Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows\CurrentVersion\RunServices",
+            "ServiceGone", Path.Combine(folder, "svc.exe"));
+
+        Assert.Equal(new[] { "UserGone", "MachineGone", "ServiceGone" }, Reported(WtRegystriProblemType.Startup));
+    }
+
+    [Fact]
+    public void AppPathsWithAMissingProgramAreReported()
+    {
+        string folder = Scratch.NewFolder();
+        string tool = Scratch.NewFile(folder, "tool.exe");
+        Registry.LocalMachine.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall").Close();
+        SetValues(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\tool.exe", "", "\"" + tool + "\"");
+        SetValues(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\gone.exe", "", Path.Combine(folder, "gone.exe"));
+
+        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.App);
+
+        Assert.Equal(new[] { @"Software\Microsoft\Windows\CurrentVersion\App Paths\gone.exe" }, problems.Select(problem => problem.KepPath));
+    }
+
+    [Fact]
+    public void ServiceImagePathsUnderSystemrootAreResolved()
+    {
+        string windows = Scratch.NewFolder();
+        Scratch.NewFile(windows, Path.Combine("System32", "drivers", "present.sys"));
+        Environment.SetEnvironmentVariable("SystemRoot", windows);
+        SetValues(Registry.LocalMachine, @"SYSTEM\CurrentControlSet\services\present", "ImagePath", @"systemroot\System32\drivers\present.sys");
+        SetValues(Registry.LocalMachine, @"SYSTEM\CurrentControlSet\services\gone", "ImagePath", @"\SystemRoot\System32\drivers\gone.sys");
+
+        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.Services);
+
+        Assert.Equal(new[] { @"SYSTEM\CurrentControlSet\services\gone" }, problems.Select(problem => problem.KepPath));
+    }
+
+    [Fact]
+    public void EnvironmentManagerExpandsVariablesFindsBareNamesAndNeverThrows()
+    {
+        string windows = Scratch.NewFolder();
+        Scratch.NewFile(windows, Path.Combine("System32", "shared.dll"));
+        Directory.CreateDirectory(Path.Combine(windows, "Help"));
+        Environment.SetEnvironmentVariable("SystemRoot", windows);
+        Environment.SetEnvironmentVariable("PRIDAREX_TEST_ROOT", windows);
+        var manager = WtSysteEnvironmentManager.Inst;
+
+        Assert.True(manager.IsSystemFileExists("%PRIDAREX_TEST_ROOT%/System32/shared.dll"));
+        Assert.True(manager.IsSystemFileExists("shared.dll"));
+        Assert.False(manager.IsSystemFileExists("other.dll"));
+        Assert.True(manager.IsSystemFolderExists("%PRIDAREX_TEST_ROOT%/Help"));
+        Assert.False(manager.IsSystemFolderExists(windows + "/Gone"));
+        Assert.False(manager.IsSystemFileExists(null));
+        Assert.False(manager.IsSystemFileExists("bad<name>|\0.dll"));
+    }
+
+    [Fact]
+    public void SettingsKeepCategoriesInStepWithTheirSubOptions()
+    {
+        Settings settings = Settings.Instance;
+        settings.SetCheckedToAllSubOptions(false);
+        settings.SaveDetoxCheckedSettings(DetoxTypes.Registry, true, true);
+
+        Assert.True(settings.SubOptionsDictionary[SubOptionTypes.WindowsServices].IsChecked);
+        Assert.False(settings.SubOptionsDictionary[SubOptionTypes.RecentDocuments].IsChecked);
+
+        settings.SetInternetExploreChecked(true);
+
+        Assert.True(settings.OptionsDictionary[DetoxTypes.History].IsChecked);
+        Assert.True(settings.OptionsDictionary[DetoxTypes.TemporaryFiles].IsChecked);
+        Assert.False(settings.OptionsDictionary[DetoxTypes.Caches].IsChecked);
+        Assert.False(settings.OptionsDictionary[DetoxTypes.Logs].IsChecked);
+    }
+}
