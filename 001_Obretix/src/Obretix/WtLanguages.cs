@@ -178,7 +178,7 @@ namespace Obretix
             {
                 new Language("af", "Afrikaans", ""),
                 new Language("af-ZA", "Afrikaans (South Africa)", "af_ZA"),
-                new Language("sq ", "Albanian", ""),
+                new Language("sq", "Albanian", ""),
                 new Language("sq-AL", "Albanian (Albania)", "sq_AL"),
                 new Language("ar", "Arabic", ""),
                 new Language("ar-DZ", "Arabic (Algeria)", "ar_DZ"),
