@@ -7,7 +7,7 @@ namespace Obretix
     using System.Windows;
     using System.Windows.Interop;
 
-    public class WtVisualBehavior
+    public static class WtVisualBehavior
     {
         public const string PackPath = "pack://application:,,/";
         public static void MouseEnter(Button button) {
@@ -25,7 +25,7 @@ namespace Obretix
             imageBrush.ImageSource = temp;
         }
 
-        public static void SetImageFromResource(Image image, string resource)
+        public static void SetImageFromResource(this Image image, string resource)
         {
             Uri resourceUri = new Uri(WtVisualBehavior.PackPath + resource);
             BitmapImage temp = new BitmapImage(resourceUri);
