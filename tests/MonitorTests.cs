@@ -1,22 +1,24 @@
+extern alias Cleaner;
 extern alias MonitorApp;
 
 using System.IO;
-using MonitorApp::Obretix;
 using Xunit;
 
 public class MonitorTests
 {
     [Fact]
-    public void SettingsFlagsAreReadByLineAsPridaRexWritesThem()
+    public void MonitorReadsTheTwoFlagsAsPridaRexWritesThem()
     {
-        var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        var file = new WtFile(path);
-        file.Rewrite(true.ToString());
-        file.Append(false.ToString());
+        var path = Path.Combine(Scratch.NewFolder(), "Settings.dat");
+        var written = new Cleaner::Obretix.WtFile(path);
+        written.Rewrite(true.ToString());
+        written.Append(false.ToString());
+        written.Append("1020");
 
-        Assert.Equal("True", file.ReadLine(1));
-        Assert.Equal("False", file.ReadLine(2));
-        Assert.Equal(string.Empty, file.ReadLine(3));
-        File.Delete(path);
+        var read = new MonitorApp::Obretix.WtFile(path);
+
+        Assert.Equal("True", read.ReadLine(1));
+        Assert.Equal("False", read.ReadLine(2));
+        Assert.Equal(string.Empty, read.ReadLine(9));
     }
 }
