@@ -18,11 +18,11 @@ namespace Updater
             var args = App.mArgs;
             if (args == null)
             {
-                this.Close();
+                Application.Current.Shutdown();
                 return;
             }
 
-            if (args[0].Contains(this.StartArg))
+            if (args[0].StartsWith(this.StartArg))
             {
                 this.isSuccessFinishing = false;
                 UpdateProcessing.ProgressBarEvent += this.ProgressBarProgress;
@@ -32,7 +32,7 @@ namespace Updater
             }
             else
             {
-                this.Close();
+                Application.Current.Shutdown();
             }
         }
 
@@ -40,7 +40,7 @@ namespace Updater
 
         #region Private
 
-        private string StartArg = "http";
+        private string StartArg = "https://";
 
         private Thread updatingThread;
 
@@ -59,7 +59,7 @@ namespace Updater
             {
                 this.updatingThread.Abort();
 
-                Thread.Sleep(2000);
+                this.updatingThread.Join();
                 UpdateProcessing.RestoreOldData();
             }
         }

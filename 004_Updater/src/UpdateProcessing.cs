@@ -28,6 +28,8 @@ namespace Updater
         protected const string DeleteOldDataMessage = "Deleting Old Data...";
         protected const string RunApplicationsMessage = "Running Applications...";
         protected const string UpdatingRegistryRowMessage = "Updating Rows in Registry...";
+        protected const string InsecureAddressMessage = "Updates are downloaded over https only: ";
+        protected const string SecureScheme = "https://";
 
         #endregion
 
@@ -137,6 +139,7 @@ namespace Updater
                 foreach (Process process in processes)
                 {
                     process.CloseMainWindow();
+                    process.WaitForExit(10000);
                     process.Close();
                     isExisted = true;
                 }
@@ -153,6 +156,11 @@ namespace Updater
             {
                 for (var i = 0; i < addressesForDownloading.Count; i++)
                 {
+                    if (!addressesForDownloading[i].StartsWith(SecureScheme))
+                    {
+                        throw new WebException(InsecureAddressMessage + addressesForDownloading[i]);
+                    }
+
                     string name = addressesForDownloading[i].Substring(addressesForDownloading[i].LastIndexOf("/") + 1, addressesForDownloading[i].Length - addressesForDownloading[i].LastIndexOf("/") - 1);
                     result.Add(new UpdateAppInfo(name, ApType.Executable));
                 }
@@ -220,7 +228,7 @@ namespace Updater
                     File.Move(currentApplications[i].FullName, tempApp);
                     oldApplications.Add(new UpdateAppInfo(tempApp, currentApplications[i].Type));
                 }
-                catch
+                catch (FileNotFoundException)
                 {
                 }
             }

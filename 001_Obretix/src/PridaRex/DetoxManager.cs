@@ -12,7 +12,7 @@ namespace PridaRex
     public class DetoxManager
     {
         private const double MaxPercent = 90;
-        private const string UpdateAddress = "http://updates.example/api/check-update-basic.txt";
+        private const string UpdateAddress = "https://updates.example/api/check-update-basic.txt";
         private const string UpdateRegistryKey = "HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\PridaRexBasic";
         private const string UpdateRegistryValue = "DisplayVersion";
         private const string UpdateDataSeparator = ";";
