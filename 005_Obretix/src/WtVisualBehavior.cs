@@ -13,7 +13,7 @@ namespace Obretix
         /// <summary>
         /// 获取程序集下的资源路径
         /// </summary>
-        public const string PackPath = "pack://application:,,/";
+        public const string PackPath = "pack://application:,,,/";
 
         #region Control behavior
 
@@ -95,8 +95,10 @@ namespace Obretix
         public static object GetIconByPath(string path)
         {
             // ExtractAssociatedIcon throws when the file does not exist.
-            Icon icon = Icon.ExtractAssociatedIcon(path);
-            return ToImageSource(icon);
+            using (Icon icon = Icon.ExtractAssociatedIcon(path))
+            {
+                return ToImageSource(icon);
+            }
         }
 
         #endregion

@@ -9,7 +9,7 @@ namespace Obretix
 
     public static class WtVisualBehavior
     {
-        public const string PackPath = "pack://application:,,/";
+        public const string PackPath = "pack://application:,,,/";
         public static void MouseEnter(Button button) {
             button.Opacity = 0.85;
         }
@@ -41,6 +41,10 @@ namespace Obretix
         public static bool IsSameResource(Image image, string lastDifferentIndex, string resource) {
             string imageSource = image.Source.ToString();
             int indexBeginSubstring = imageSource.LastIndexOf(lastDifferentIndex);
+            if (indexBeginSubstring < 0)
+            {
+                return false;
+            }
             int indexEndSubstring = imageSource.Length;
             imageSource = imageSource.Substring(indexBeginSubstring, indexEndSubstring - indexBeginSubstring);
             if (imageSource.CompareTo(resource) == 0)
@@ -62,8 +66,10 @@ namespace Obretix
 
         public static Object GetIconByPath(string path)
         {
-            System.Drawing.Icon temp = System.Drawing.Icon.ExtractAssociatedIcon(path);
-            return ToImageSource(temp);
+            using (System.Drawing.Icon temp = System.Drawing.Icon.ExtractAssociatedIcon(path))
+            {
+                return ToImageSource(temp);
+            }
         }
     }
 

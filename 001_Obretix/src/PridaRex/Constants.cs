@@ -340,7 +340,7 @@ namespace PridaRex
 		/// Prefix for WPF pack URIs. The image paths in this class carry no leading separator, so
 		/// they can follow it directly.
 		/// </summary>
-		public const string _PackApplication	= "pack://application:,,/";
+		public const string _PackApplication	= "pack://application:,,,/";
 
 		/// <summary>
 		/// _ImagesFolderPath and _LanguagesPath both end in "/", so joining them adds no separator.

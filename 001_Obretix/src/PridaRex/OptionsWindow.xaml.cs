@@ -88,10 +88,10 @@ namespace PridaRex {
 						oElement.ContentText = Settings.Instance.SubOptionsDictionary.ElementAt(i).Value.Name;
 
 						if (Settings.Instance.SubOptionsDictionary.ElementAt(i).Value.IsChecked) {
-							oElement.CheckBoxImage = "pack://application:,,/images/DMPC-checkbox-ON.png";
+							oElement.CheckBoxImage = "pack://application:,,,/images/DMPC-checkbox-ON.png";
 						}
 						else {
-							oElement.CheckBoxImage = "pack://application:,,/images/DMPC-checkbox-OFF.png";
+							oElement.CheckBoxImage = "pack://application:,,,/images/DMPC-checkbox-OFF.png";
 						}
 						oElement.SourceImage = Constants.GetImageBySubOptionType(Settings.Instance.SubOptionsDictionary.ElementAt(i).Key);
 

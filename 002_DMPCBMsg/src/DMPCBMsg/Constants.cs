@@ -13,7 +13,7 @@ namespace DMPCBMsg {
     public const string CodeSafari = "SF";
     public const string CodeRecycleBin = "RB";
 
-    public const string _PackApplication = "pack://application:,,/";
+    public const string _PackApplication = "pack://application:,,,/";
     public const string _ImagesFolderPath = "images/";
 
     /// <summary>

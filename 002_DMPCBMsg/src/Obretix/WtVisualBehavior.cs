@@ -12,7 +12,7 @@ namespace Obretix {
   /// resources.
   /// </summary>
   public class WtVisualBehavior {
-    public const string PackPath = "pack://application:,,/";
+    public const string PackPath = "pack://application:,,,/";
 
     public static void MouseEnter(Button button) {
       button.Opacity = 0.85;
@@ -47,6 +47,8 @@ namespace Obretix {
     public static bool IsSameResource(System.Windows.Controls.Image image, string lastDifferentIndex, string resource) {
       string currentResource = image.Source.ToString();
       int lastIndex = currentResource.LastIndexOf(lastDifferentIndex);
+      if (lastIndex < 0)
+        return false;
       int length = currentResource.Length;
       currentResource = currentResource.Substring(lastIndex, length - lastIndex);
       if (currentResource.CompareTo(resource) == 0)
@@ -59,8 +61,8 @@ namespace Obretix {
       return imageSource;  
     }
     public static object GetIconByPath(string path) {
-      System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(path);
-      return WtVisualBehavior.ToImageSource(icon);
+      using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(path))
+        return WtVisualBehavior.ToImageSource(icon);
     }
   }
 }

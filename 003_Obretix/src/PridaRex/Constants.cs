@@ -501,7 +501,7 @@ namespace PridaRex
         /// <summary>
         /// Pach of applictaion.
         /// </summary>
-        public const string _PackApplication = "pack://application:,,/";
+        public const string _PackApplication = "pack://application:,,,/";
         /// <summary>
         /// Path of images folder.
         /// </summary>
