@@ -352,6 +352,7 @@ namespace DMPCPSrv
             {
                 process.WaitForExit();
             }
+            process.Dispose();
         }
 
         #endregion

@@ -80,9 +80,9 @@ namespace Obretix
             }
             string result = string.Empty;
             int value;
-            // value 1 to 4 picks KB, MB, GB or TB, and the matching scale is 1024 raised to that
-            // value.
-            for (value = 1; value < 5; value++)
+            // value 1 to 5 picks KB, MB, GB, TB or PB, and the matching scale is 1024 raised to
+            // that value.
+            for (value = 1; value < 6; value++)
             {
                 if (bytes >= scale && bytes < scale * 1024)
                 {
@@ -102,6 +102,7 @@ namespace Obretix
                 case 2: result += " MB"; break;
                 case 3: result += " GB"; break;
                 case 4: result += " TB"; break;
+                case 5: result += " PB"; break;
             }
             return result;
         }

@@ -135,13 +135,18 @@ namespace Obretix
                             FileInfo fileInfo = new FileInfo(file);
                             if (isNeedAccessForChange)
                             {                                
-                                // A test open for read/write. A locked or inaccessible file throws
-                                // here, and that exception leaves the outer try, ending the whole
-                                // listing at this point.
-                                using (File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.Delete)) {  }
+                                // A test open for read/write. A read-only, locked or inaccessible
+                                // file throws here and is left out; the listing goes on.
+                                try
+                                {
+                                    using (File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.Delete)) {  }
+                                }
+                                catch
+                                {
+                                    continue;
+                                }
 
-                                // Read-only files pass the open test above but are still left out
-                                // when change access is required.
+                                // Read-only files are left out even where the open test passes.
                                 if (!fileInfo.IsReadOnly)
                                     elements.Add(new WtWindowsElement(file, WinElementTypes.File, new FileInfo(file).Length));
                             }

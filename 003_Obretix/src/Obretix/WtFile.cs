@@ -50,8 +50,9 @@ namespace Obretix
         {
             get
             {
-                // Throws when the name has no dot, because LastIndexOf returns -1.
-                return FileName.Substring(0, FileName.LastIndexOf("."));
+                // A name without a dot is returned whole.
+                int dot = FileName.LastIndexOf(".");
+                return dot < 0 ? FileName : FileName.Substring(0, dot);
 
             }
         }

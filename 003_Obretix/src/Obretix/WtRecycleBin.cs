@@ -31,6 +31,7 @@ namespace Obretix
         {
             try
             {
+                int result;
                 if (IsWOW64Process())
                 {
                     SHFILEOPSTRUCT_x64 fs = new SHFILEOPSTRUCT_x64();
@@ -42,7 +43,7 @@ namespace Obretix
                     // of being erased.
                     fs.fFlags = FileOperationFlags.FOF_ALLOWUNDO | flags;
 
-                    SHFileOperation_x64(ref fs);
+                    result = SHFileOperation_x64(ref fs);
                 }
                 else
                 {
@@ -51,13 +52,12 @@ namespace Obretix
                     fs.pFrom = path + '\0' + '\0';
                     fs.fFlags = FileOperationFlags.FOF_ALLOWUNDO | flags;
 
-                    SHFileOperation_x86(ref fs);
+                    result = SHFileOperation_x86(ref fs);
                 }
 
 
-                // Returns true whenever no exception occurs; the int result of SHFileOperation is
-                // ignored, so a failed operation still reports success.
-                return true;
+                // SHFileOperation returns 0 on success and an error code otherwise.
+                return result == 0;
             }
             catch { return false; }
 
@@ -149,8 +149,7 @@ namespace Obretix
                 {
 
                     // The IsFolder check is followed by fallbacks that try the folder deletion and
-                    // then the file deletion in turn. All errors are swallowed, so a failed delete
-                    // is silent.
+                    // then the file deletion in turn; the last one's error reaches the caller.
                     try
                     {
                         if (item.IsFolder)
@@ -171,11 +170,7 @@ namespace Obretix
                         }
                         catch
                         {
-                            try
-                            {
-                                WtFile.Delete(item.Path);
-                            }
-                            catch { }
+                            WtFile.Delete(item.Path);
                         }
                     }
                 }
@@ -199,17 +194,22 @@ namespace Obretix
                 if (path == element.Path)
                 {
                     int i = 0;
+                    FolderItemVerb properties = null;
 
                     foreach (FolderItemVerb fiVerb in fi.Verbs())
                     {
 
-                        // Runs verbs containing "properties" and also always the verb at index 3,
-                        // so more than one verb may run.
-                        if ((fiVerb.Name.ToUpper().Contains("roperties".ToUpper())) || (3 == i))
+                        // Runs the verb whose name contains "properties", or else the verb at
+                        // index 3.
+                        if ((fiVerb.Name.ToUpper().Contains("roperties".ToUpper())) || (3 == i && properties == null))
                         {
-                            fiVerb.DoIt();
+                            properties = fiVerb;
                         }
                         i++;
+                    }
+                    if (properties != null)
+                    {
+                        properties.DoIt();
                     }
                 }
             }
