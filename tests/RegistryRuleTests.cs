@@ -69,6 +69,21 @@ public class RegistryRuleTests
     }
 
     [Fact]
+    public void ClassesWithAMissingServerAndTheirProgIdsAreFixedOnce()
+    {
+        string folder = Scratch.NewFolder();
+        SetValues(Registry.ClassesRoot, @"CLSID\{10101010-0000-0000-0000-000000000001}\InprocServer32", "", Path.Combine(folder, "gone.dll"));
+        SetValues(Registry.ClassesRoot, @"gone.control\CLSID", "", "{10101010-0000-0000-0000-000000000001}");
+        var cleaner = new WtRegystryCleaner();
+        var problems = cleaner.Scan(WtRegystriProblemType.Class);
+
+        Assert.Equal(new[] { @"CLSID\{10101010-0000-0000-0000-000000000001}", "gone.control" }, problems.Select(problem => problem.KepPath));
+        Assert.Empty(cleaner.Fix(problems));
+        Assert.Null(Registry.ClassesRoot.OpenSubKey(@"CLSID\{10101010-0000-0000-0000-000000000001}"));
+        Assert.Null(Registry.ClassesRoot.OpenSubKey("gone.control"));
+    }
+
+    [Fact]
     public void ServiceImagePathsUnderSystemrootAreResolved()
     {
         string windows = Scratch.NewFolder();

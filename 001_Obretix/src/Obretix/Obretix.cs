@@ -170,9 +170,8 @@ namespace Obretix
         {
             get
             {
-                // Splits on "/" only. For "C:\a\b.txt" the index is -1, so -1 + 1 = 0 and the
-                // whole path is returned.
-                return fullFileName.Substring(fullFileName.LastIndexOf("/") + 1);
+                // Splits on "/" and "\"; without either, the whole path is the name.
+                return fullFileName.Substring(fullFileName.LastIndexOfAny(new[] { '/', '\\' }) + 1);
             }
         }
 
@@ -200,9 +199,10 @@ namespace Obretix
         {
             get
             {
-                // Cuts at the last dot, so "b.tar.gz" gives "b.tar". With no dot the index is -1
-                // and Substring throws.
-                return FileName.Substring(0, FileName.LastIndexOf("."));
+                // Cuts at the last dot, so "b.tar.gz" gives "b.tar". A name without a dot is
+                // returned whole.
+                int dot = FileName.LastIndexOf(".");
+                return dot < 0 ? FileName : FileName.Substring(0, dot);
             }
         }
 

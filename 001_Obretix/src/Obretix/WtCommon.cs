@@ -61,7 +61,7 @@ namespace Obretix
             string size = string.Empty;
 
             int i = 1;
-            for (; i < 5; i++)
+            for (; i < 6; i++)
             {
                 if (bytes >= limitVol && bytes < limitVol * 1024)
                 {
@@ -85,6 +85,9 @@ namespace Obretix
                     break;
                 case 4:
                     size += " TB";
+                    break;
+                case 5:
+                    size += " PB";
                     break;
             }
 

@@ -102,11 +102,17 @@ namespace Obretix
                             FileInfo info = new FileInfo(element);
                             if (isNeedAccessForChange)
                             {
-                                // Opening with ReadWrite throws when the file is locked or access
-                                // is denied. The outer catch then drops this file and the rest of
-                                // the folder.
-                                using (FileStream str = File.Open(element, FileMode.Open, FileAccess.ReadWrite, FileShare.Delete))
+                                // Opening with ReadWrite throws when the file is read-only, locked
+                                // or access is denied. Only this file is left out.
+                                try
                                 {
+                                    using (FileStream str = File.Open(element, FileMode.Open, FileAccess.ReadWrite, FileShare.Delete))
+                                    {
+                                    }
+                                }
+                                catch
+                                {
+                                    continue;
                                 }
                                 // Read-only files are left out even if they opened.
                                 if (!info.IsReadOnly)

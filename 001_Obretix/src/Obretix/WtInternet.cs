@@ -44,6 +44,7 @@ namespace Obretix
                     Out += str;
                     count = sr.Read(read, 0, 256);
                 }
+                sr.Close();
                 return Out;
             }
             catch (Exception)
@@ -79,6 +80,7 @@ namespace Obretix
                     Out += str;
                     count = sr.Read(read, 0, 256);
                 }
+                sr.Close();
                 return Out;
             }
             catch (Exception)

@@ -29,13 +29,14 @@ namespace Obretix
             try
             {
                 //The Recycle Bin itself
+                int result;
                 if (IsWOW64Process())
                 {
                     SHFILEOPSTRUCT_x64 shf64 = new SHFILEOPSTRUCT_x64();
                     shf64.wFunc = FileOperationType.FO_DELETE;
                     shf64.pFrom = path + '\0' + '\0';
                     shf64.fFlags = FileOperationFlags.FOF_ALLOWUNDO | flags;
-                    SHFileOperation_x64(ref shf64);
+                    result = SHFileOperation_x64(ref shf64);
                 }
                 else
                 {
@@ -43,9 +44,9 @@ namespace Obretix
                     shf32.wFunc = FileOperationType.FO_DELETE;
                     shf32.pFrom = path + '\0' + '\0';
                     shf32.fFlags = FileOperationFlags.FOF_ALLOWUNDO | flags;
-                    SHFileOperation_x86(ref shf32);
+                    result = SHFileOperation_x86(ref shf32);
                 }
-                return true;
+                return result == 0;
             }
             catch
             {
@@ -199,13 +200,7 @@ namespace Obretix
                         }
                         catch
                         {
-                            try
-                            {
-                                Obretix.WtFile.Delete(item.Path);
-                            }
-                            catch
-                            {
-                            }
+                            Obretix.WtFile.Delete(item.Path);
                         }
                     }
                 }
@@ -221,13 +216,18 @@ namespace Obretix
                 if (originalPath == element.Path)
                 {
                     int i = 0;
+                    Shell32.FolderItemVerb properties = null;
                     foreach (Shell32.FolderItemVerb deleteOrRestore in oldRecycle.Verbs())
                     {
-                        if (deleteOrRestore.Name.ToUpper().Contains("roperties".ToUpper()) || PropertiesCommand == i)
+                        if (deleteOrRestore.Name.ToUpper().Contains("roperties".ToUpper()) || (PropertiesCommand == i && properties == null))
                         {
-                            deleteOrRestore.DoIt();
+                            properties = deleteOrRestore;
                         }
                         i++;
+                    }
+                    if (properties != null)
+                    {
+                        properties.DoIt();
                     }
                 }
             }

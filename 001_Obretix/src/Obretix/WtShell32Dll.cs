@@ -42,8 +42,8 @@ namespace Obretix
         public const int SH32F_SEND_TO = 9;
         public const int SH32F_TRASH = 10;
         public const int SH32F_MAIN_MENU = 11;
-        public const int SH32F_MY_MUSIC = 12;
-        public const int SH32F_MY_VIDEO = 13; //IWshRuntimeLibrary.WshSpecialFolders.WshMyVideo
+        public const int SH32F_MY_MUSIC = 13;
+        public const int SH32F_MY_VIDEO = 14; //IWshRuntimeLibrary.WshSpecialFolders.WshMyVideo
         public const int SH32F_DESKTOP_ = 16;
         public const int SH32F_COMPUTER = 17;
         public const int SH32F_NETWORK = 18;

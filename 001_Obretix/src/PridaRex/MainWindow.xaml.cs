@@ -165,7 +165,7 @@ namespace PridaRex
             }
             private void CheckingLicense()
             {
-                // Fills the home labels and queues the switch to the home canvas.
+                // Fills the home labels and switches to the home canvas.
                 LoadParametersToMainView();
                 LoadView(ViewTypes.Main);
             }
@@ -174,8 +174,8 @@ namespace PridaRex
                 InitializeTimer();
                 CheckingLicense();
                 InitializeImageCheckBoxes();
-                DissableNotUsebledParameters(false);
                 SetCheckboxesOptionsEnable(true);
+                DissableNotUsebledParameters(false);
                 InitializeOptionsButtons();
                 InitializeInfoButtons();
                 InitializeStartPauseStopButtons();
@@ -296,14 +296,12 @@ namespace PridaRex
                     });
             }
             /// <summary>
-            /// The switch is queued with BeginInvoke, so it takes effect after the current
-            /// dispatcher operation. Code running in the same turn, such as IsLoadedTreeView, still
-            /// sees the previous view. Only the Main view resets the background image; Tree leaves
-            /// it as it was.
+            /// The switch runs with Invoke, so code that follows, such as IsLoadedTreeView, sees the
+            /// new view. Only the Main view resets the background image; Tree leaves it as it was.
             /// </summary>
             private void LoadView(ViewTypes viewType)
             {
-                MainBackgroundImage.Dispatcher.BeginInvoke((Action)delegate()
+                MainBackgroundImage.Dispatcher.Invoke((Action)delegate()
                     {
                         switch (viewType)
                         {

@@ -113,12 +113,13 @@ namespace PridaRex
 
     /// <summary>
     /// Escape hides the window without saving, like Cancel. Hide keeps this instance instead of
-    /// closing it.
+    /// closing it, so the saved state is shown again first.
     /// </summary>
     private void _SettingsWindow_KeyDown(object sender, KeyEventArgs e)
     {
       if (e.Key == Key.Escape)
       {
+        RestoreData();
         Hide();
       }
     }
@@ -150,11 +151,13 @@ namespace PridaRex
     }
 
     /// <summary>
-    /// Hides without calling SaveData, so checkbox changes are not stored.
+    /// Hides without calling SaveData, so checkbox changes are not stored and the saved state
+    /// comes back.
     /// </summary>
     private void _ImageCancel_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
     {
       _ImageCancel.SetImageFromResource(@"images/DMPC-button-cancel-hover.png");
+      RestoreData();
       Hide();
     }
 
@@ -199,6 +202,15 @@ namespace PridaRex
       data.isNotifyRecycleBin = _ICBRecycleBin.IsChecked;
 
       Settings.Instance.SaveServiceData(data);
+    }
+
+    private void RestoreData()
+    {
+      ServiceData data = Settings.Instance.GetServiceData();
+      _ICBInternetBrowser.IsChecked = data.isNotifyInernetBrowser;
+      _ICBRecycleBin.IsChecked = data.isNotifyRecycleBin;
+      _ICB_MouseLeave(_ICBInternetBrowser, null);
+      _ICB_MouseLeave(_ICBRecycleBin, null);
     }
     #endregion Methods
   }

@@ -8,14 +8,15 @@ namespace WtRegistry
         /// <summary>
         /// Splits KepPath at its first backslash. The head is opened writable under Section and the
         /// rest is deleted beneath it, e.g. CLSID\{x} opens CLSID and deletes {x}. A path with no
-        /// backslash throws from Substring.
+        /// backslash names a key directly under Section.
         /// </summary>
         private bool DeleteKey(WtRegystryProblem problem)
         {
-            RegistryKey apiKey;
+            string parentPath = problem.KepPath.Contains("\\") ? problem.KepPath.Substring(0, problem.KepPath.IndexOf("\\")) : string.Empty;
+            RegistryKey apiKey = null;
             try
             {
-                apiKey = WtRegystryUtils._openSubKey(problem.Section, problem.KepPath.Substring(0, problem.KepPath.IndexOf("\\")), true, RegWow64Options.KEY_WOW64_32KEY);
+                apiKey = WtRegystryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.KEY_WOW64_32KEY);
                 try
                 {
                     // Tree delete comes first. The plain DeleteSubKey fallback only succeeds for a
@@ -29,12 +30,15 @@ namespace WtRegistry
                 
 
                 apiKey.Close();
+                return true;
             }
             catch
             {
                 // Retried with the None option after any failure above, including a null parent
                 // key.
-                apiKey = WtRegystryUtils._openSubKey(problem.Section, problem.KepPath.Substring(0, problem.KepPath.IndexOf("\\")), true, RegWow64Options.None);
+                if (apiKey != null)
+                    apiKey.Close();
+                apiKey = WtRegystryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.None);
                 try
                 {
                     apiKey.DeleteSubKeyTree(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
@@ -47,15 +51,18 @@ namespace WtRegistry
                     }
                     catch
                     {
+                        if (apiKey != null)
+                            apiKey.Close();
                         return false;
                     }
                 }
                 apiKey.Close();
+                return true;
             }
 
-            // This third attempt runs on every path that reaches it, and its failure alone decides
-            // a false result.
-            apiKey = WtRegystryUtils._openSubKey(problem.Section, problem.KepPath.Substring(0, problem.KepPath.IndexOf("\\")), true, RegWow64Options.KEY_WOW64_64KEY);
+            // The scanners read the 32-bit view, so a key deleted above is not looked for again in
+            // the 64-bit view: both attempts above return, and this one is not reached.
+            apiKey = WtRegystryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.KEY_WOW64_64KEY);
             try
             {
                 apiKey.DeleteSubKeyTree(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
@@ -83,9 +90,9 @@ namespace WtRegistry
         /// </summary>
         private bool DeleteValue(WtRegystryProblem problem)
         {
+            RegistryKey apiKey = null;
             try
             {
-                RegistryKey apiKey;
                 {
                     apiKey = apiKey = WtRegystryUtils._openSubKey(problem.Section, problem.KepPath, true, RegWow64Options.KEY_WOW64_32KEY);
                 }
@@ -98,6 +105,8 @@ namespace WtRegistry
             }
             catch
             {
+                if (apiKey != null)
+                    apiKey.Close();
                 return false;
             }
 
@@ -115,8 +124,14 @@ namespace WtRegistry
             if (apiKey == null)
                 return false;
 
-            apiKey.SetValue(problem.KeyValue, problem.NewValue);
-            apiKey.Close();
+            try
+            {
+                apiKey.SetValue(problem.KeyValue, problem.NewValue);
+            }
+            finally
+            {
+                apiKey.Close();
+            }
 
             return true;
         }

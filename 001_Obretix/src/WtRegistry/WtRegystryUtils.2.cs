@@ -10,7 +10,7 @@ namespace WtRegistry
     {
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
         public static extern int RegOpenKeyEx(IntPtr hKey, string subKey,
-            int ulOptions, int samDesired, out int phkResult);
+            int ulOptions, int samDesired, out IntPtr phkResult);
 
         private static Dictionary<WtRegystriProblemType, string> mProblemTypeDisriptions = new Dictionary<WtRegystriProblemType, string>() { 
             { WtRegystriProblemType.SharedDll, "Missing Shared DLLs" }, 
@@ -62,14 +62,13 @@ namespace WtRegistry
             if (writable)
                 flags = KEY_WRITE;
 
-            int result;
+            IntPtr result;
             int rc = RegOpenKeyEx(_getRegistryKeyHandle(parentKey), subKeyName, 0, (int)flags | (int)options, out result);
             if (rc != ERROR_SUCCESS)
                 return null;
 
-            // The wrapper is built with ownsHandle false, so disposing the returned key does not
-            // close the native handle.
-            RegistryKey sk = _pointerToRegistryKey(new IntPtr(result), writable, false);
+            // The wrapper owns the handle, so closing or disposing the returned key releases it.
+            RegistryKey sk = _pointerToRegistryKey(result, writable, true);
 
             return sk;
         }

@@ -38,6 +38,7 @@ namespace Obretix
                     byteRead = reader.Read(cbuffer, 0, 256);
                 }
 
+                reader.Close();
                 return result;
             }
             catch (Exception)
@@ -77,6 +78,7 @@ namespace Obretix
                     byteRead = reader.Read(cbuffer, 0, 256);
                 }
 
+                reader.Close();
                 return result;
             }
             catch (Exception)
