@@ -84,6 +84,36 @@ public class RegistryRuleTests
     }
 
     [Fact]
+    public void StartMenuAppsAreCheckedOnceEachAndWithoutAnIdAreKept()
+    {
+        const string apps = @"Software\Microsoft\Windows\CurrentVersion\Explorer\StartMenu\StartPanel\MFUDesktopStart\Apps";
+        SetValues(Registry.CurrentUser, apps + @"\gone", "AppUserModelId", @"%USERSPROFILE%\Start Menu\Programs\gone.lnk");
+        SetValues(Registry.CurrentUser, apps + @"\twice", "AppUserModelId", @"C:\Users\a\%USERSPROFILE%\Start Menu\Programs\x.lnk");
+        Registry.CurrentUser.CreateSubKey(apps + @"\twice\one").Close();
+        Registry.CurrentUser.CreateSubKey(apps + @"\twice\two").Close();
+        Registry.CurrentUser.CreateSubKey(apps + @"\noid\one").Close();
+
+        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.StartMenu);
+
+        Assert.Equal(new[] { apps + @"\gone", apps + @"\twice" }, problems.Select(problem => problem.KepPath).OrderBy(path => path));
+    }
+
+    [Fact]
+    public void TypeLibrariesWithoutAFileAndInterfacesWithoutAKnownIdAreReported()
+    {
+        const string known = "{ABCDEF00-0000-0000-0000-000000000002}";
+        Registry.ClassesRoot.CreateSubKey(@"CLSID\" + known).Close();
+        SetValues(Registry.ClassesRoot, @"TypeLib\{20202020-0000-0000-0000-000000000001}\1.0\0\win32", "", "");
+        Registry.ClassesRoot.CreateSubKey(@"Interface\{20202020-0000-0000-0000-000000000002}\TypeLib").Close();
+        SetValues(Registry.ClassesRoot, @"Interface\{20202020-0000-0000-0000-000000000003}\ProxyStubClsid32", "", known);
+        SetValues(Registry.ClassesRoot, @"Interface\{20202020-0000-0000-0000-000000000004}\ProxyStubClsid32", "", "{20202020-0000-0000-0000-000000000009}");
+
+        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.TypeLib);
+
+        Assert.Equal(new[] { @"TypeLib\{20202020-0000-0000-0000-000000000001}", @"Interface\{20202020-0000-0000-0000-000000000004}" }, problems.Select(problem => problem.KepPath));
+    }
+
+    [Fact]
     public void ServiceImagePathsUnderSystemrootAreResolved()
     {
         string windows = Scratch.NewFolder();

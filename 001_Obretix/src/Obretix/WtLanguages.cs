@@ -115,8 +115,8 @@ namespace Obretix
 
         /// <summary>
         /// Uses a case-insensitive suffix test against each entry's ShortName, SecondShortName and
-        /// Name, with no check for a separator before it. The first entry in table order that
-        /// matches wins, and no match gives UnknownLanguage.
+        /// Name, which must follow a path separator. The first entry in table order that matches
+        /// wins, and no match gives UnknownLanguage.
         /// </summary>
         public static string LanguageByPath(string path)
         {
@@ -132,9 +132,9 @@ namespace Obretix
                 // path. For example "C:\x\en-US" is 10 chars, "EN-US" sits at 5, and 10 - 5 = 5.
                 // Missing text gives -1 and Length + 1, which cannot equal the length of a code
                 // that fits in the path.
-                if ((path.Length - shortNameInIndex != Languages[i].ShortName.Length) &&
-                    (path.Length - secondShortNameInIndex != Languages[i].ShortName.Length) &&
-                    (path.Length - nameInIndex != Languages[i].Name.Length))
+                if (!IsLastPart(path, shortNameInIndex, Languages[i].ShortName.Length) &&
+                    !IsLastPart(path, secondShortNameInIndex, Languages[i].SecondShortName.Length) &&
+                    !IsLastPart(path, nameInIndex, Languages[i].Name.Length))
                 {
                     continue;
                 }
@@ -144,6 +144,14 @@ namespace Obretix
             }
 
             return result;
+        }
+
+        /// <summary>
+        /// The text at index ends the path and follows a separator, so "fr-CA" is not taken for "ca".
+        /// </summary>
+        private static bool IsLastPart(string path, int index, int length)
+        {
+            return length > 0 && path.Length - index == length && (index == 0 || path[index - 1] == '\\' || path[index - 1] == '/');
         }
 
         /// <summary>
@@ -223,7 +231,7 @@ namespace Obretix
                 new Language("cs-CZ", "Czech (Czech Republic)", "cs_CZ"),
                 new Language("da", "Danish", ""),
                 new Language("da-DK", "Danish (Denmark)", "da_DK"),
-                new Language("div", "Dhivehi)", ""),
+                new Language("div", "Dhivehi", ""),
                 new Language("div-MV", "Dhivehi (Maldives)", "div_MV"),
                 new Language("nl", "Dutch", ""),
                 new Language("nl-BE", "Dutch (Belgium)", "nl_BE"),
@@ -310,8 +318,8 @@ namespace Obretix
                 new Language("mn", "Mongolian", ""),
                 new Language("mn-MN", "Mongolian (Mongolia)", "mn_MN"),
                 new Language("no", "Norwegian", ""),
-                new Language("nb", "Norwegian (Bokml) (Norway)", "nb-NO"),
-                new Language("nn", "Norwegian (Nynorsk) (Norway)", "nn-NO"),
+                new Language("nb", "Norwegian (Bokml) (Norway)", "nb_NO"),
+                new Language("nn", "Norwegian (Nynorsk) (Norway)", "nn_NO"),
                 new Language("pl", "Polish", ""),
                 new Language("pl-PL", "Polish (Poland)", "pl_PL"),
                 new Language("pt", "Portuguese", ""),

@@ -94,6 +94,7 @@ namespace WtRegistry
             // and the whole scan stops.
             RegistryKey usersProfile = WtRegystryUtils._openSubKey(USERS, "", false, RegWow64Options.KEY_WOW64_32KEY);
             string[] usernames_array = usersProfile.GetSubKeyNames();
+            usersProfile.Close();
             usernames = new List<string>();
 
             foreach (var name in usernames_array)
@@ -122,13 +123,16 @@ namespace WtRegistry
                 apiKey = WtRegystryUtils._openSubKey(item.keyBase, item.path, false, RegWow64Options.KEY_WOW64_32KEY);
                 if (apiKey != null)
                 {
+                    apiKey.Close();
                     try
                     {
                         // Writes and then removes a throwaway value to prove write access. If the
                         // writable open returns null, SetValue throws and the catch returns null.
-                        RegistryKey w = WtRegystryUtils._openSubKey(item.keyBase, item.path, true, RegWow64Options.KEY_WOW64_32KEY);
-                        w.SetValue("testVal", "1");
-                        w.DeleteValue("testVal");
+                        using (RegistryKey w = WtRegystryUtils._openSubKey(item.keyBase, item.path, true, RegWow64Options.KEY_WOW64_32KEY))
+                        {
+                            w.SetValue("testVal", "1");
+                            w.DeleteValue("testVal");
+                        }
                         return new WtRegystryProblem(item.keyBase, item.path, "", "", WtRegystriActionType.DELETE_KEY, PROBLEM_TYPE);
                     }
                     catch

@@ -67,18 +67,18 @@ namespace WtRegistry
         }
 
         /// <summary>
-        /// Returns the text from after App= through the first .exe, e.g.
-        /// Action=Allow|App=C:\x\y.exe|Name=z gives C:\x\y.exe. Returns empty when either marker is
-        /// absent, or when .exe comes before App.
+        /// Returns the text from after App= through the first .exe after it, e.g.
+        /// Action=Allow|App=C:\x\y.exe|Name=z gives C:\x\y.exe. Returns empty when App= is absent
+        /// or no .exe follows it.
         /// </summary>
         protected string GetPath(string value)
         {
-            if (value.IndexOf("App") < 0 || value.IndexOf(".exe") < 0)
+            if (value.IndexOf("App=") < 0 || value.IndexOf(".exe") < 0)
             {
                 return "";
             }
 
-            if (value.IndexOf(".exe") < value.IndexOf("App"))
+            if (value.LastIndexOf(".exe") < value.IndexOf("App="))
             {
                 return "";
             }
@@ -86,8 +86,8 @@ namespace WtRegistry
             int urlStart = value.IndexOf("App=");
             urlStart += 4;
             // This is a length, not an end index: it spans from urlStart to four characters past
-            // the start of .exe.
-            int urlEnd = value.IndexOf(".exe") + 4 - urlStart;
+            // the start of the first .exe after it.
+            int urlEnd = value.IndexOf(".exe", urlStart) + 4 - urlStart;
             return value.Substring(urlStart, urlEnd);
         }
     }

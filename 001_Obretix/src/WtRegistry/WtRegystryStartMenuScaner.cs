@@ -22,44 +22,41 @@ namespace WtRegistry
         {
             List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
             RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            // Without the StartPanel key only the MRU keys are scanned.
+            if (apiKey == null)
+                return base.Scan();
             string[] names = apiKey.GetSubKeyNames();
             RegistryKey volume;
             string volumeDocs;
-            string[] keys;
             bool findKeypath;
 
             foreach (string name in names)
             {
                 volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
-                keys = volume.GetSubKeyNames();
 
-                // Runs once per subkey, each time reading the app key's own value. An app with no
-                // subkeys is never checked, and one with n subkeys can add n equal problems.
-                foreach (string key in keys)
+                // The app key's own value is checked once; a key without it reads as empty.
+                volumeDocs = (string)volume.GetValue("AppUserModelId", "");
+                findKeypath = false;
+
+                foreach (string mTargetDir in mTargetDirKeys)
                 {
-                    volumeDocs = (string)volume.GetValue("AppUserModelId");
-                    findKeypath = false;
-
-                    foreach (string mTargetDir in mTargetDirKeys)
+                    if (mTargetDir.Length == 0 && volumeDocs.Length == 0)
                     {
-                        if (mTargetDir.Length == 0 && volumeDocs.Length == 0)
-                        {
-                            findKeypath = true;
-                        }
-                        else if (volumeDocs.IndexOf(mTargetDir) > 0)
-                        {
-                            findKeypath = true;
-                        }
+                        findKeypath = true;
                     }
-
-                    if (findKeypath && !File.Exists(volumeDocs))
+                    else if (volumeDocs.IndexOf(mTargetDir) >= 0)
                     {
-                        problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH + @"\" + name,
-                                    "AppUserModelId",
-                                   volumeDocs,
-                                    WtRegystriActionType.DELETE_KEY,
-                                    WtRegystriProblemType.StartMenu));
+                        findKeypath = true;
                     }
+                }
+
+                if (findKeypath && !File.Exists(volumeDocs))
+                {
+                    problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH + @"\" + name,
+                                "AppUserModelId",
+                               volumeDocs,
+                                WtRegystriActionType.DELETE_KEY,
+                                WtRegystriProblemType.StartMenu));
                 }
 
                 volume.Close();

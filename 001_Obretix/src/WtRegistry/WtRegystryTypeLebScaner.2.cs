@@ -125,17 +125,17 @@ namespace WtRegistry
                 string st3 = "";
 
                 if(key1!=null)
-                    st1 = key1.GetValue("").ToString();
+                    st1 = key1.GetValue("", "").ToString();
                 if (key2 != null)
-                    st2 = key2.GetValue("").ToString();
+                    st2 = key2.GetValue("", "").ToString();
                 if (key3 != null)
-                    st3 = key3.GetValue("").ToString();
+                    st3 = key3.GetValue("", "").ToString();
                 
                 
 
                 // Flagged only if none of the three references is a known id and at least one is
-                // non-empty. The comparison is case-sensitive.
-                if (!keys.Contains(st1) && !keys.Contains(st2) && !keys.Contains(st3))
+                // non-empty. The comparison ignores case, as the registry does.
+                if (!keys.Contains(st1, StringComparer.OrdinalIgnoreCase) && !keys.Contains(st2, StringComparer.OrdinalIgnoreCase) && !keys.Contains(st3, StringComparer.OrdinalIgnoreCase))
                 {
                     if (st1 != "" || st2 != "" || st3 != "")
                     {
@@ -245,7 +245,7 @@ namespace WtRegistry
         private string ClearPath(string path)
         {
             string n_path = "";
-            if (path[0] == '\"') //some data begin to with "
+            if (path.StartsWith("\"")) //some data begin to with "
                 n_path = path.Substring(1);
             else
                 n_path = path;

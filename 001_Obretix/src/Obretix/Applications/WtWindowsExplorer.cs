@@ -193,8 +193,8 @@ namespace Obretix.Applications
             // such files are never reported.
             IWshShortcut _shortcut = (IWshShortcut)_wshShell.CreateShortcut(elements[i].Path);
 
-            // A shortcut with an empty target fails both checks and is reported as a leftover.
-            if (!File.Exists(_shortcut.TargetPath) &&
+            // A shortcut with an empty target, such as an advertised one, is not a leftover.
+            if (_shortcut.TargetPath != "" && !File.Exists(_shortcut.TargetPath) &&
                 !Directory.Exists(_shortcut.TargetPath))
               _leftovers.Add(elements[i]);
           }

@@ -161,8 +161,12 @@ namespace Obretix.Applications.Browsers
                         int resourcesSplitterIndex = text.IndexOf(ResourcesMask);
                         int indexAfterSplitter = resourcesSplitterIndex + ResourcesMask.Length;
                         // The parse expects the file to hold ResourcesMask, then a backslash, then
-                        // a newline. Nothing here catches an exception from Substring.
+                        // a newline. A file without them is skipped.
                         int slashIndex = text.IndexOf(@"\", indexAfterSplitter) + 1;
+                        if (resourcesSplitterIndex < 0 || slashIndex == 0 || text.IndexOf("\n", slashIndex) < 0)
+                        {
+                            continue;
+                        }
                         string versionPath = text.Substring(indexAfterSplitter, slashIndex - indexAfterSplitter);
                         string languageFolderName = text.Substring(slashIndex, text.IndexOf("\n", slashIndex) - slashIndex);
                         List<string> maskWithout = MaskWithout;

@@ -1,0 +1,16 @@
+extern alias Cleaner;
+
+using Cleaner::Obretix;
+using Xunit;
+
+public class LanguageTests
+{
+    [Fact]
+    public void LanguageIsTheWholeLastPartOfAPath()
+    {
+        Assert.Equal("French (Canada)", WtLanguages.LanguageByPath(@"C:\Program Files\Opera\locale\fr-CA"));
+        Assert.Equal("French (Belgium)", WtLanguages.LanguageByPath(@"C:\Program Files\Opera\locale\fr_BE"));
+        Assert.Equal("Norwegian (Bokml) (Norway)", WtLanguages.LanguageByPath(@"C:\Program Files\Opera\locale\nb_NO"));
+        Assert.Equal("Dhivehi", WtLanguages.LanguageByPath(@"C:\Program Files\iTunes\Dhivehi"));
+    }
+}
