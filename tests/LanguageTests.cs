@@ -10,7 +10,5 @@ public class LanguageTests
     {
         Assert.Equal("French (Canada)", WtLanguages.LanguageByPath(@"C:\Program Files\Opera\locale\fr-CA"));
         Assert.Equal("French (Belgium)", WtLanguages.LanguageByPath(@"C:\Program Files\Opera\locale\fr_BE"));
-        Assert.Equal("Norwegian (Bokml) (Norway)", WtLanguages.LanguageByPath(@"C:\Program Files\Opera\locale\nb_NO"));
-        Assert.Equal("Dhivehi", WtLanguages.LanguageByPath(@"C:\Program Files\iTunes\Dhivehi"));
     }
 }

@@ -78,7 +78,8 @@ namespace PridaRex
                             return string.Empty;
                     }
                 }
-                return ParseAffiliate(hkey.GetValue(regValue).ToString());
+                using (hkey)
+                    return ParseAffiliate(hkey.GetValue(regValue).ToString());
             }
             catch
             {
@@ -115,7 +116,8 @@ namespace PridaRex
                             return string.Empty;
                     }
                 }
-                return hkey.GetValue(regValue).ToString();
+                using (hkey)
+                    return hkey.GetValue(regValue).ToString();
             }
             catch
             {
@@ -141,16 +143,25 @@ namespace PridaRex
         {
             string url = @"http://checkip.dyndns.org";
 
-            WebRequest req = WebRequest.Create(url);
-            WebResponse resp = req.GetResponse();
-            StreamReader responseStreamReader = new StreamReader(resp.GetResponseStream());
-            string response = responseStreamReader.ReadToEnd().Trim();
-            string[] responseSplit = response.Split(':');
-            string temp = responseSplit[1].Substring(1);
-            string[] responseSplit2 = temp.Split('<');
-            string ip = responseSplit2[0];
+            try
+            {
+                WebRequest req = WebRequest.Create(url);
+                using (WebResponse resp = req.GetResponse())
+                using (StreamReader responseStreamReader = new StreamReader(resp.GetResponseStream()))
+                {
+                    string response = responseStreamReader.ReadToEnd().Trim();
+                    string[] responseSplit = response.Split(':');
+                    string temp = responseSplit[1].Substring(1);
+                    string[] responseSplit2 = temp.Split('<');
+                    string ip = responseSplit2[0];
 
-            return ip;
+                    return ip;
+                }
+            }
+            catch
+            {
+                return string.Empty;
+            }
 
         }
         private static string GetMacAddress()

@@ -125,9 +125,15 @@ namespace PridaRex
                 endIndexNew = (i < 2) ? newClippedVersion.IndexOf(".") : newClippedVersion.Length;
                 endIndexOld = i < 2 ? oldVersion.IndexOf(".") : oldVersion.Length;
 
+                // The first part that differs decides.
                 if (Convert.ToInt16(newClippedVersion.Substring(0, endIndexNew)) > Convert.ToInt16(oldVersion.Substring(0, endIndexOld)))
                 {
                     isNew = true;
+                    break;
+                }
+                if (Convert.ToInt16(newClippedVersion.Substring(0, endIndexNew)) < Convert.ToInt16(oldVersion.Substring(0, endIndexOld)))
+                {
+                    break;
                 }
 
                 if (i < 2)
@@ -818,7 +824,9 @@ namespace PridaRex
                             elements.Clear();
                             localElementDataList.Clear();
 
-                            del.EndInvoke(null);
+                            // A call that timed out still runs and sets its handle when it ends.
+                            if (isNotTImeout)
+                                gAsync.AsyncWaitHandle.Close();
                         }
                     }
                     catch  {

@@ -34,6 +34,7 @@ namespace WtRegistry
 
                 // The cast assumes string data; a non-string InstallLocation throws.
                 volumeDocs = (string)volume.GetValue(KEY_VALUE);
+                volume.Close();
 
                 // Entries with a missing or empty InstallLocation are skipped rather than
                 // reported.
@@ -59,6 +60,7 @@ namespace WtRegistry
 
                 // The default value holds the executable path, often in quotes.
                 volumeDocs = (string)volume.GetValue("");
+                volume.Close();
 
                 if (volumeDocs != null && volumeDocs.Length > 0 && !WtSysteEnvironmentManager.Inst.IsSystemFileExists(Clean(volumeDocs)))
                 {

@@ -32,6 +32,7 @@ namespace WtRegistry
                 volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
 
                 volumeDocs = (string)volume.GetValue(KEY_VALUE);
+                volume.Close();
                 volumeDefaultDocs = null;
 
                 // With no ImagePath, two guesses are tried. If systemroot\SYSTEM32\<name>.exe is
@@ -69,8 +70,6 @@ namespace WtRegistry
                                 WtRegystriActionType.DELETE_KEY,
                                 WtRegystriProblemType.Services));
                     }
-
-                    volume.Close();
                 }
             }
 

@@ -72,6 +72,8 @@ namespace Obretix.Applications
                         }
                         catch (Exception)
                         {
+                            if (subKeyRegKey != null)
+                                subKeyRegKey.Close();
                             continue;
                         }
                         applications.Add(name);
@@ -94,6 +96,8 @@ namespace Obretix.Applications
                         }
                         catch (Exception)
                         {
+                            if (subKeyRegKey != null)
+                                subKeyRegKey.Close();
                             continue;
                         }
                         applications.Add(name);
@@ -136,6 +140,7 @@ namespace Obretix.Applications
                         applications.Add(System.IO.Path.GetFullPath(process.MainModule.FileName));
                     }
                     catch { }
+                    process.Dispose();
                 }
                 return applications;
             }

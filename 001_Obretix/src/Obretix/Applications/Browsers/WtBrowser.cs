@@ -81,14 +81,15 @@ namespace Obretix.Applications.Browsers
         public static void Close()
         {
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(ApplicationName);
-            try
+            foreach (var p in processes)
             {
-                foreach (var p in processes)
+                // A process that exits meanwhile throws; the others still get the request.
+                try
                 {
                     p.CloseMainWindow();
                 }
+                catch { }
             }
-            catch { }
         }
         public static bool IsRunned
         {
@@ -258,14 +259,15 @@ namespace Obretix.Applications.Browsers
         public static void Close()
         {
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(ApplicationName);
-            try
+            foreach (var p in processes)
             {
-                foreach (var p in processes)
+                // A process that exits meanwhile throws; the others still get the request.
+                try
                 {
                     p.CloseMainWindow();
                 }
+                catch { }
             }
-            catch { }
         }
 
         public static bool IsRunned
@@ -365,14 +367,15 @@ namespace Obretix.Applications.Browsers
         public static void Close()
         {
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(ApplicationName);
-            try
+            foreach (var p in processes)
             {
-                foreach (var p in processes)
+                // A process that exits meanwhile throws; the others still get the request.
+                try
                 {
                     p.CloseMainWindow();
                 }
+                catch { }
             }
-            catch { }
         }
 
         public static bool IsRunned
