@@ -126,13 +126,11 @@ namespace PridaRex
                 endIndexOld = i < 2 ? oldVersion.IndexOf(".") : oldVersion.Length;
 
                 // The first part that differs decides.
-                if (Convert.ToInt16(newClippedVersion.Substring(0, endIndexNew)) > Convert.ToInt16(oldVersion.Substring(0, endIndexOld)))
+                short newPart = Convert.ToInt16(newClippedVersion.Substring(0, endIndexNew));
+                short oldPart = Convert.ToInt16(oldVersion.Substring(0, endIndexOld));
+                if (newPart != oldPart)
                 {
-                    isNew = true;
-                    break;
-                }
-                if (Convert.ToInt16(newClippedVersion.Substring(0, endIndexNew)) < Convert.ToInt16(oldVersion.Substring(0, endIndexOld)))
-                {
+                    isNew = newPart > oldPart;
                     break;
                 }
 

@@ -16,15 +16,7 @@ namespace PridaRex
     {
       InitializeComponent();
 
-      ServiceData data = Settings.Instance.GetServiceData();
-      _ICBInternetBrowser.IsChecked = data.isNotifyInernetBrowser;
-      _ICBRecycleBin.IsChecked = data.isNotifyRecycleBin;
-      
-      // XAML gives the checkboxes no image, so the resting image for each loaded state is drawn
-      // here. The handler never reads its event argument, so null is passed.
-      _ICB_MouseLeave(_ICBInternetBrowser, null);
-      _ICB_MouseLeave(_ICBRecycleBin, null);
-      
+      RestoreData();
     }
 
     #endregion Constructors
@@ -209,6 +201,9 @@ namespace PridaRex
       ServiceData data = Settings.Instance.GetServiceData();
       _ICBInternetBrowser.IsChecked = data.isNotifyInernetBrowser;
       _ICBRecycleBin.IsChecked = data.isNotifyRecycleBin;
+      
+      // XAML gives the checkboxes no image, so the resting image for each loaded state is drawn
+      // here. The handler never reads its event argument, so null is passed.
       _ICB_MouseLeave(_ICBInternetBrowser, null);
       _ICB_MouseLeave(_ICBRecycleBin, null);
     }
