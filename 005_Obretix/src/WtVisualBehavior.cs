@@ -36,39 +36,34 @@ namespace Obretix
         {
             // resource is appended after the trailing slash, so it should be a relative path
             // without a leading slash.
-            var uri = new Uri(PackPath + resource);
-            BitmapImage bitmapImage = new BitmapImage(uri);
-            imageBrush.ImageSource = bitmapImage;
+            imageBrush.ImageSource = new BitmapImage(new Uri(PackPath + resource));
         }
 
         public static void SetImageFromResource(System.Windows.Controls.Image image, string resource)
         {
-            var uri = new Uri(PackPath + resource);
-            BitmapImage bitmapImage = new BitmapImage(uri);
-            image.Source = bitmapImage;
+            image.Source = new BitmapImage(new Uri(PackPath + resource));
         }
 
         public static ImageSource GetImageSourceFromResource(string resource)
         {
-            var uri = new Uri(PackPath + resource);
-            return new BitmapImage(uri);
+            return new BitmapImage(new Uri(PackPath + resource));
         }
 
         /// <summary>
         /// Image.Source must be set; a null source throws here rather than returning false.
         /// </summary>
-        public static bool IsSameResource(System.Windows.Controls.Image image, string lastDifferentIndex, string resource)
+        public static bool IsSameResource(System.Windows.Controls.Image image, string marker, string resource)
         {
             string source = image.Source.ToString();
-            // Compares only the tail from the last occurrence of lastDifferentIndex to the end:
+            // Compares only the tail from the last occurrence of marker to the end:
             // with a source ending "Img/play.png" and marker "play", the tail is "play.png".
-            int si = source.LastIndexOf(lastDifferentIndex);
-            if (si < 0)
+            int markerIndex = source.LastIndexOf(marker);
+            if (markerIndex < 0)
             {
                 return false;
             }
             int length = source.Length;
-            source = source.Substring(si, length - si);
+            source = source.Substring(markerIndex, length - markerIndex);
             // CompareTo is culture-sensitive, not ordinal; the whole tail must equal resource.
             if (source.CompareTo(resource) == 0)
             {
@@ -84,12 +79,10 @@ namespace Obretix
         public static ImageSource ToImageSource(Icon icon)
         {
             // Int32Rect.Empty takes the whole icon.
-            ImageSource imageSource = Imaging.CreateBitmapSourceFromHIcon(
+            return Imaging.CreateBitmapSourceFromHIcon(
                     icon.Handle,
-                    System.Windows.Int32Rect.Empty,
-                    System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
-
-            return imageSource;
+                    Int32Rect.Empty,
+                    BitmapSizeOptions.FromEmptyOptions());
         }
 
         public static object GetIconByPath(string path)
