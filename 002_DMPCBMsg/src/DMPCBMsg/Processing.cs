@@ -2,8 +2,8 @@ using System.Diagnostics;
 
 namespace DMPCBMsg {
   public class Processing {
-    private const string BuyAddress3 = "http://shop.example/order-f3/";
-    private const string BuyAddress4 = "http://shop.example/order-f4/";
+    private const string BuyAddressRecycleBin = "http://shop.example/order-f3/";
+    private const string BuyAddressBrowser = "http://shop.example/order-f4/";
 
     /// <summary>
     /// Browser codes open one order page and the recycle bin code the other. Any other code opens
@@ -16,10 +16,10 @@ namespace DMPCBMsg {
         case Constants.CodeGoogleChrome:
         case Constants.CodeOpera:
         case Constants.CodeSafari:
-          Process.Start(BuyAddress4);
+          Process.Start(BuyAddressBrowser);
           break;
         case Constants.CodeRecycleBin:
-          Process.Start(BuyAddress3);
+          Process.Start(BuyAddressRecycleBin);
           break;
       }
     }

@@ -26,27 +26,22 @@ namespace Obretix {
     /// "images/buynow_1.png".
     /// </summary>
     public static void SetImageBrushFromResource(System.Windows.Media.ImageBrush imageBrush, string resource) {
-      Uri uri = new Uri(PackPath + resource);
-      BitmapImage bitmapImage = new BitmapImage(uri);
-      imageBrush.ImageSource = (ImageSource)bitmapImage;
+      imageBrush.ImageSource = new BitmapImage(new Uri(PackPath + resource));
     }
     public static void SetImageFromResource(System.Windows.Controls.Image image, string resource) {
-      Uri uri = new Uri(PackPath + resource);
-      BitmapImage bitmapImage = new BitmapImage(uri);
-      image.Source = (ImageSource)bitmapImage;
+      image.Source = new BitmapImage(new Uri(PackPath + resource));
     }
     public static ImageSource GetImageSourceFromResource(string resource) {
-      Uri uri = new Uri(PackPath + resource);
-      return new BitmapImage(uri);
+      return new BitmapImage(new Uri(PackPath + resource));
     }
     /// <summary>
-    /// Takes the source URI from the last occurrence of lastDifferentIndex to its end and compares
+    /// Takes the source URI from the last occurrence of marker to its end and compares
     /// that with resource. With "images/", a source ending in images/buynow_2.png yields
     /// "images/buynow_2.png".
     /// </summary>
-    public static bool IsSameResource(System.Windows.Controls.Image image, string lastDifferentIndex, string resource) {
+    public static bool IsSameResource(System.Windows.Controls.Image image, string marker, string resource) {
       string currentResource = image.Source.ToString();
-      int lastIndex = currentResource.LastIndexOf(lastDifferentIndex);
+      int lastIndex = currentResource.LastIndexOf(marker);
       if (lastIndex < 0)
         return false;
       int length = currentResource.Length;
@@ -57,8 +52,7 @@ namespace Obretix {
     }
 
     public static ImageSource ToImageSource(System.Drawing.Icon icon) {
-      ImageSource imageSource = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-      return imageSource;  
+      return Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
     }
     public static object GetIconByPath(string path) {
       using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(path))
