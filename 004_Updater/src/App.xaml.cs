@@ -16,14 +16,14 @@ namespace Updater
         {
             try
             {
-                bool flag;
-                mut = new Mutex(true, ApplicationName, out flag);
+                bool createdNew;
+                mut = new Mutex(true, ApplicationName, out createdNew);
                 if (e.Args.Length > 0)
                 {
                     mArgs = e.Args;
                 }
 
-                if (!flag)
+                if (!createdNew)
                 {
                     Shutdown();
                 }

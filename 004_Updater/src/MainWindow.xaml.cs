@@ -26,7 +26,7 @@ namespace Updater
             {
                 this.isSuccessFinishing = false;
                 UpdateProcessing.ProgressBarEvent += this.ProgressBarProgress;
-                UpdateProcessing.CloseEvent += this.CloseEx;
+                UpdateProcessing.CloseEvent += this.CloseWindow;
                 this.updatingThread = new Thread(this.Updating);
                 this.updatingThread.Start();
             }
@@ -48,8 +48,7 @@ namespace Updater
 
         private void Updating()
         {
-            var up = new UpdateProcessing();
-            up.StartUpdate();
+            new UpdateProcessing().StartUpdate();
         }
 
         #endregion
@@ -73,7 +72,7 @@ namespace Updater
             }));
         }
 
-        private void CloseEx()
+        private void CloseWindow()
         {
             this.loadingBar.Dispatcher.BeginInvoke(new Action(() =>
             {

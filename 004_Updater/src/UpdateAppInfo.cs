@@ -2,7 +2,7 @@ namespace Updater
 {
     public class UpdateAppInfo
     {
-        #region Metods
+        #region Methods
 
         public UpdateAppInfo(string fullName, ApType type)
         {
@@ -27,7 +27,7 @@ namespace Updater
             }
         }
 
-        public string NameWithExtention
+        public string NameWithExtension
         {
             get
             {

@@ -15,7 +15,7 @@ namespace Updater
 
     public class UpdateProcessing
     {
-        #region Statis
+        #region Static
 
         protected const string NameAdditional = ".old";
         protected const string UpdateDataSeparator = ";";
@@ -97,32 +97,32 @@ namespace Updater
             ProgressBarEvent(1, LoadAddressesMessage);
             var addresses = WtInternet.GET(args[0]);
             version = addresses.Substring(0, addresses.IndexOf(UpdateDataSeparator));
-            var repeat = false;
+            var done = false;
             var lists = new List<string>();
-            var temp = addresses.Substring(addresses.IndexOf(UpdateDataSeparator) + 1, addresses.Length - addresses.IndexOf(UpdateDataSeparator) - 1);
-            while (!repeat)
+            var rest = addresses.Substring(addresses.IndexOf(UpdateDataSeparator) + 1, addresses.Length - addresses.IndexOf(UpdateDataSeparator) - 1);
+            while (!done)
             {
-                if (!temp.Contains("http"))
+                if (!rest.Contains("http"))
                 {
-                    repeat = true;
+                    done = true;
                     continue;
                 }
 
                 var last = 0;
-                if (temp.Contains(UpdateDataSeparator))
+                if (rest.Contains(UpdateDataSeparator))
                 {
-                    last = temp.IndexOf(UpdateDataSeparator);
+                    last = rest.IndexOf(UpdateDataSeparator);
                 }
                 else
                 {
-                    last = temp.Length;
-                    repeat = true;
+                    last = rest.Length;
+                    done = true;
                 }
 
-                lists.Add(temp.Substring(0, last));
-                if (!repeat)
+                lists.Add(rest.Substring(0, last));
+                if (!done)
                 {
-                    temp = temp.Substring(last + 1);
+                    rest = rest.Substring(last + 1);
                 }
             }
 
@@ -134,16 +134,16 @@ namespace Updater
             ProgressBarEvent(2, CloseApplicationsMessage);
             for (var i = 0; i < currentApplications.Count; i++)
             {
-                var isExisted = false;
+                var wasRunning = false;
                 Process[] processes = Process.GetProcessesByName(currentApplications[i].Name);
                 foreach (Process process in processes)
                 {
                     process.CloseMainWindow();
                     process.WaitForExit(10000);
                     process.Close();
-                    isExisted = true;
+                    wasRunning = true;
                 }
-                if (isExisted)
+                if (wasRunning)
                     closedApplications.Add(new UpdateAppInfo(currentApplications[i].FullName, currentApplications[i].Type));
             }
         }
@@ -224,9 +224,9 @@ namespace Updater
             {
                 try
                 {
-                    var tempApp = currentApplications[i].FullName + NameAdditional;
-                    File.Move(currentApplications[i].FullName, tempApp);
-                    oldApplications.Add(new UpdateAppInfo(tempApp, currentApplications[i].Type));
+                    var oldName = currentApplications[i].FullName + NameAdditional;
+                    File.Move(currentApplications[i].FullName, oldName);
+                    oldApplications.Add(new UpdateAppInfo(oldName, currentApplications[i].Type));
                 }
                 catch (FileNotFoundException)
                 {

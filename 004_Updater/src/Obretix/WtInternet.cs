@@ -29,13 +29,12 @@ namespace Obretix
                 Stream receiveStream = webResponse.GetResponseStream();
                 StreamReader reader = new StreamReader(receiveStream, Encoding.UTF8);
                 char[] cbuffer = new char[256];
-                int byteRead = reader.Read(cbuffer, 0, 256);
+                int charsRead = reader.Read(cbuffer, 0, 256);
                 string result = string.Empty;
-                while (byteRead > 0)
+                while (charsRead > 0)
                 {
-                    string str = new string(cbuffer, 0, byteRead);
-                    result += str;
-                    byteRead = reader.Read(cbuffer, 0, 256);
+                    result += new string(cbuffer, 0, charsRead);
+                    charsRead = reader.Read(cbuffer, 0, 256);
                 }
 
                 reader.Close();
@@ -69,13 +68,12 @@ namespace Obretix
                 Stream receiveStream = webResponse.GetResponseStream();
                 StreamReader reader = new StreamReader(receiveStream, Encoding.UTF8);
                 char[] cbuffer = new char[256];
-                int byteRead = reader.Read(cbuffer, 0, 256);
+                int charsRead = reader.Read(cbuffer, 0, 256);
                 string result = string.Empty;
-                while (byteRead > 0)
+                while (charsRead > 0)
                 {
-                    string str = new string(cbuffer, 0, byteRead);
-                    result += str;
-                    byteRead = reader.Read(cbuffer, 0, 256);
+                    result += new string(cbuffer, 0, charsRead);
+                    charsRead = reader.Read(cbuffer, 0, 256);
                 }
 
                 reader.Close();
