@@ -28,7 +28,7 @@ public class MonitorTests
     {
         Assert.Equal("Settings.dat", new Cleaner::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings.dat").FileName);
         Assert.Equal("Settings", new Cleaner::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings").FileNameWithoutExtention);
-        Assert.Equal("Settings", new MonitorApp::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings").FileNameWithoutExtention);
+        Assert.Equal("Settings", new MonitorApp::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings").FileNameWithoutExtension);
     }
 
     [Fact]

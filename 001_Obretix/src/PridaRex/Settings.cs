@@ -42,7 +42,7 @@ namespace PridaRex
         private Settings()
         {
             this.NotDeletedFileList = new List<WtWindowsElement>();
-            this.serviceData.isNotifyInernetBrowser = true;
+            this.serviceData.isNotifyInternetBrowser = true;
             this.serviceData.isNotifyRecycleBin = true;
             this.IsMaximized = false;
             this.WindowWidth = 1020;
@@ -388,7 +388,7 @@ namespace PridaRex
             WtFile file = new WtFile(Constants.GetSettingsFilePath());
             // The order of these calls produces the line numbers noted beside them, and these must
             // match the ReadLine numbers in LoadFromFile.
-            file.Rewrite(this.serviceData.isNotifyInernetBrowser.ToString()); // 1
+            file.Rewrite(this.serviceData.isNotifyInternetBrowser.ToString()); // 1
             file.Append(this.serviceData.isNotifyRecycleBin.ToString()); // 2
             file.Append(this.WindowWidth.ToString()); // 3
             file.Append(this.WindowHeight.ToString()); // 4
@@ -417,7 +417,7 @@ namespace PridaRex
 
                 if (file.IsExists)
                 {                    
-                    this.serviceData.isNotifyInernetBrowser = Convert.ToBoolean(file.ReadLine(1));
+                    this.serviceData.isNotifyInternetBrowser = Convert.ToBoolean(file.ReadLine(1));
                     this.serviceData.isNotifyRecycleBin = Convert.ToBoolean(file.ReadLine(2));
                     // This parse and the ToString in SaveToFile both use the current culture. A
                     // saved width such as 1020.5 reads back the same only when the culture is

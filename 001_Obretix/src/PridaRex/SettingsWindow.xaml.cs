@@ -190,7 +190,7 @@ namespace PridaRex
     private void SaveData()
     {
       ServiceData data;
-      data.isNotifyInernetBrowser = _ICBInternetBrowser.IsChecked;
+      data.isNotifyInternetBrowser = _ICBInternetBrowser.IsChecked;
       data.isNotifyRecycleBin = _ICBRecycleBin.IsChecked;
 
       Settings.Instance.SaveServiceData(data);
@@ -199,7 +199,7 @@ namespace PridaRex
     private void RestoreData()
     {
       ServiceData data = Settings.Instance.GetServiceData();
-      _ICBInternetBrowser.IsChecked = data.isNotifyInernetBrowser;
+      _ICBInternetBrowser.IsChecked = data.isNotifyInternetBrowser;
       _ICBRecycleBin.IsChecked = data.isNotifyRecycleBin;
       
       // XAML gives the checkboxes no image, so the resting image for each loaded state is drawn

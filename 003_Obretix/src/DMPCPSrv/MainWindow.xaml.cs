@@ -16,8 +16,7 @@ namespace DMPCPSrv
 
             // Start loops until Stop is called, so the constructor blocks here and Close is
             // reached only after monitoring ends.
-            MonitoringBase m = new MonitoringBase();
-            m.Start();
+            new MonitoringBase().Start();
 
             this.Close();
         }

@@ -25,7 +25,7 @@ namespace DMPCPSrv
         /// </summary>
         private const string Process_SF = "Safari";
 
-        const string MessangerName = "DMPCBMsg.exe";
+        const string MessengerName = "DMPCBMsg.exe";
 
 
         //Для передачи как параметра в DMPCBMsg.exe
@@ -36,18 +36,18 @@ namespace DMPCPSrv
         public const string ID_SF = "SF";
         public const string ID_RB = "RB";
 
-        bool isRunned_IE;
-        bool isRunned_MF;
-        bool isRunned_GH;
-        bool isRunned_OP;
-        bool isRunned_SF;
+        bool isRunning_IE;
+        bool isRunning_MF;
+        bool isRunning_GH;
+        bool isRunning_OP;
+        bool isRunning_SF;
 
 
-        bool isWasRunned_IE;
-        bool isWasRunned_MF;
-        bool isWasRunned_GH;
-        bool isWasRunned_OP;
-        bool isWasRunned_SF;
+        bool wasRunning_IE;
+        bool wasRunning_MF;
+        bool wasRunning_GH;
+        bool wasRunning_OP;
+        bool wasRunning_SF;
 
 
         /// <summary>
@@ -60,13 +60,13 @@ namespace DMPCPSrv
                 // Edge detection: the first poll that sees the browser arms the flag; the first
                 // later poll that finds it gone returns true once and disarms the flag. Each
                 // getter call changes state, so call it exactly once per poll.
-                if (isRunned_IE && !isWasRunned_IE)
-                    isWasRunned_IE = true;
+                if (isRunning_IE && !wasRunning_IE)
+                    wasRunning_IE = true;
 
 
-                if (!isRunned_IE && isWasRunned_IE)
+                if (!isRunning_IE && wasRunning_IE)
                 {
-                    isWasRunned_IE = false;
+                    wasRunning_IE = false;
                     return true;
                 }
 
@@ -82,13 +82,13 @@ namespace DMPCPSrv
         {
             get
             {
-                if (isRunned_MF && !isWasRunned_MF)
-                    isWasRunned_MF = true;
+                if (isRunning_MF && !wasRunning_MF)
+                    wasRunning_MF = true;
 
 
-                if (!isRunned_MF && isWasRunned_MF)
+                if (!isRunning_MF && wasRunning_MF)
                 {
-                    isWasRunned_MF = false;
+                    wasRunning_MF = false;
                     return true;
                 }
 
@@ -104,13 +104,13 @@ namespace DMPCPSrv
         {
             get
             {
-                if (isRunned_GH && !isWasRunned_GH)
-                    isWasRunned_GH = true;
+                if (isRunning_GH && !wasRunning_GH)
+                    wasRunning_GH = true;
 
 
-                if (!isRunned_GH && isWasRunned_GH)
+                if (!isRunning_GH && wasRunning_GH)
                 {
-                    isWasRunned_GH = false;
+                    wasRunning_GH = false;
                     return true;
                 }
 
@@ -123,13 +123,13 @@ namespace DMPCPSrv
         {
             get
             {
-                if (isRunned_OP && !isWasRunned_OP)
-                    isWasRunned_OP = true;
+                if (isRunning_OP && !wasRunning_OP)
+                    wasRunning_OP = true;
 
 
-                if (!isRunned_OP && isWasRunned_OP)
+                if (!isRunning_OP && wasRunning_OP)
                 {
-                    isWasRunned_OP = false;
+                    wasRunning_OP = false;
                     return true;
                 }
 
@@ -142,13 +142,13 @@ namespace DMPCPSrv
         {
             get
             {
-                if (isRunned_SF && !isWasRunned_SF)
-                    isWasRunned_SF = true;
+                if (isRunning_SF && !wasRunning_SF)
+                    wasRunning_SF = true;
 
 
-                if (!isRunned_SF && isWasRunned_SF)
+                if (!isRunning_SF && wasRunning_SF)
                 {
-                    isWasRunned_SF = false;
+                    wasRunning_SF = false;
                     return true;
                 }
 
@@ -221,17 +221,17 @@ namespace DMPCPSrv
         {
             #region Инициализация
 
-            isRunned_IE = false;
-            isRunned_MF = false;
-            isRunned_GH = false;
-            isRunned_OP = false;
-            isRunned_SF = false;
+            isRunning_IE = false;
+            isRunning_MF = false;
+            isRunning_GH = false;
+            isRunning_OP = false;
+            isRunning_SF = false;
 
-            isWasRunned_IE = false;
-            isWasRunned_MF = false;
-            isWasRunned_GH = false;
-            isWasRunned_OP = false;
-            isWasRunned_SF = false;
+            wasRunning_IE = false;
+            wasRunning_MF = false;
+            wasRunning_GH = false;
+            wasRunning_OP = false;
+            wasRunning_SF = false;
 
             // The initial count is read so that items already in the bin do not trigger a warning
             // on the first poll.
@@ -247,7 +247,7 @@ namespace DMPCPSrv
             }
 
             // Both notifications default to on when the settings file is missing or unreadable.
-            serviceData.isNotifyInernetBrowser = true;
+            serviceData.isNotifyInternetBrowser = true;
             serviceData.isNotifyRecycleBin = true;
 
 
@@ -273,9 +273,9 @@ namespace DMPCPSrv
                 LoadServiceDataFromFile();
 
 
-                if (serviceData.isNotifyInernetBrowser)
+                if (serviceData.isNotifyInternetBrowser)
                 {
-                    CheckRunnedApplication();
+                    CheckRunningApplications();
 
                     if (IsDetectedIEClosing)
                         StartWarning(ID_IE);
@@ -341,7 +341,7 @@ namespace DMPCPSrv
 
             // Указываем имя файла и программы, которая запустит процесс
             process.EnableRaisingEvents = false;
-            process.StartInfo.FileName = WtCommon.GetExeFileLocation() + MessangerName;
+            process.StartInfo.FileName = WtCommon.GetExeFileLocation() + MessengerName;
             process.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
             process.StartInfo.ErrorDialog = true;
             process.StartInfo.Arguments = parameter;
@@ -360,32 +360,32 @@ namespace DMPCPSrv
 
 
         #region Проверка запущенных браузеров
-        private void CheckRunnedApplication()
+        private void CheckRunningApplications()
         {
             Process[] processList = Process.GetProcesses();
 
-            isRunned_IE = false;
-            isRunned_GH = false;
-            isRunned_MF = false;
-            isRunned_OP = false;
-            isRunned_SF = false;
+            isRunning_IE = false;
+            isRunning_GH = false;
+            isRunning_MF = false;
+            isRunning_OP = false;
+            isRunning_SF = false;
 
             foreach (Process process in processList)
             {
                 if (process.ProcessName == Process_IE)
-                    isRunned_IE = true;
+                    isRunning_IE = true;
 
                 if (process.ProcessName == Process_GH)
-                    isRunned_GH = true;
+                    isRunning_GH = true;
 
                 if (process.ProcessName == Process_MF)
-                    isRunned_MF = true;
+                    isRunning_MF = true;
 
                 if (process.ProcessName == Process_OP)
-                    isRunned_OP = true;
+                    isRunning_OP = true;
 
                 if (process.ProcessName == Process_SF)
-                    isRunned_SF = true;
+                    isRunning_SF = true;
             }
         }
 
@@ -407,16 +407,16 @@ namespace DMPCPSrv
             {
                 string filePath = GetSettingsFilePath();
 
-                WtFile xmlFile = new WtFile(filePath);
+                WtFile settingsFile = new WtFile(filePath);
 
-                if (xmlFile.IsExists)
+                if (settingsFile.IsExists)
                 {
 
                     // Line 1 holds the browser flag and line 2 the recycle-bin flag, as
                     // "True"/"False". A bad value throws, and the catch keeps the previous
                     // settings.
-                    serviceData.isNotifyInernetBrowser = Convert.ToBoolean(xmlFile.ReadLine(1));
-                    serviceData.isNotifyRecycleBin = Convert.ToBoolean(xmlFile.ReadLine(2));
+                    serviceData.isNotifyInternetBrowser = Convert.ToBoolean(settingsFile.ReadLine(1));
+                    serviceData.isNotifyRecycleBin = Convert.ToBoolean(settingsFile.ReadLine(2));
                 }
             }
             catch { }
@@ -428,14 +428,10 @@ namespace DMPCPSrv
 
         private string GetProgramDataAppPath()
         {
-            string hd;
-
             // Item() with no argument returns the folder itself, so Path is the common program
             // data folder.
-            hd = Obretix.WtShell32Dll.GetShell32NameSpace(
+            return Obretix.WtShell32Dll.GetShell32NameSpace(
                    WtShell32Dll.SH32F_PROGRAM_DATA).Items().Item().Path + @"\PridaRex";
-
-            return hd;
         }
 
         private string GetSettingsFilePath()

@@ -174,15 +174,15 @@ namespace Obretix
             if (!Directory.Exists(root))
                 return size;
 
-            Queue<string> port = new Queue<string>();
-            port.Enqueue(root);
+            Queue<string> folders = new Queue<string>();
+            folders.Enqueue(root);
 
-            while (port.Count > 0)
+            while (folders.Count > 0)
             {
-                var dir = port.Dequeue();
+                var dir = folders.Dequeue();
                 if (isRecursive)
                     foreach (string subDir in Directory.GetDirectories(dir))
-                        port.Enqueue(subDir);
+                        folders.Enqueue(subDir);
 
                 // add file sizes.
                 foreach (string file in Directory.GetFiles(dir))

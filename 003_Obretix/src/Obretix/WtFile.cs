@@ -46,7 +46,7 @@ namespace Obretix
         }
 
 
-        public string FileNameWithoutExtention
+        public string FileNameWithoutExtension
         {
             get
             {

@@ -132,7 +132,7 @@ namespace PridaRex
     /// </summary>
     public struct ServiceData
     {
-        public bool isNotifyInernetBrowser;
+        public bool isNotifyInternetBrowser;
         public bool isNotifyRecycleBin;
     }
 
