@@ -56,7 +56,7 @@ public class DetoxManagerTests
 
         var found = manager.ElementDataList
             .Where(data => data.SubOptionType == SubOptionTypes.MissingSharedDLLs)
-            .Select(data => ((WtRegystryProblem)data.WinElement).KeyValue);
+            .Select(data => ((WtRegistryProblem)data.WinElement).KeyValue);
         Assert.Equal(new[] { missing }, found);
         Assert.Equal(100, total);
     }

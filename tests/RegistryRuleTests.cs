@@ -11,9 +11,9 @@ using Xunit;
 
 public class RegistryRuleTests
 {
-    private static string[] Reported(WtRegystriProblemType type)
+    private static string[] Reported(WtRegistryProblemType type)
     {
-        return new WtRegystryCleaner().Scan(type).Select(problem => problem.KeyValue).ToArray();
+        return new WtRegistryCleaner().Scan(type).Select(problem => problem.KeyValue).ToArray();
     }
 
     private static void SetValues(RegistryKey section, string path, params string[] nameAndData)
@@ -36,7 +36,7 @@ public class RegistryRuleTests
         SetValues(Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts",
             "Present (TrueType)", "present.ttf", "Gone (TrueType)", "gone.ttf");
 
-        Assert.Equal(new[] { "Gone (TrueType)" }, Reported(WtRegystriProblemType.Fonts));
+        Assert.Equal(new[] { "Gone (TrueType)" }, Reported(WtRegistryProblemType.Fonts));
     }
 
     [Fact]
@@ -51,7 +51,7 @@ public class RegistryRuleTests
         SetValues(Registry.LocalMachine, @"SOFTWARE\Microsoft\Windows\CurrentVersion\RunServices",
             "ServiceGone", Path.Combine(folder, "svc.exe"));
 
-        Assert.Equal(new[] { "UserGone", "MachineGone", "ServiceGone" }, Reported(WtRegystriProblemType.Startup));
+        Assert.Equal(new[] { "UserGone", "MachineGone", "ServiceGone" }, Reported(WtRegistryProblemType.Startup));
     }
 
     [Fact]
@@ -63,7 +63,7 @@ public class RegistryRuleTests
         SetValues(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\tool.exe", "", "\"" + tool + "\"");
         SetValues(Registry.LocalMachine, @"Software\Microsoft\Windows\CurrentVersion\App Paths\gone.exe", "", Path.Combine(folder, "gone.exe"));
 
-        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.App);
+        var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.App);
 
         Assert.Equal(new[] { @"Software\Microsoft\Windows\CurrentVersion\App Paths\gone.exe" }, problems.Select(problem => problem.KepPath));
     }
@@ -74,8 +74,8 @@ public class RegistryRuleTests
         string folder = Scratch.NewFolder();
         SetValues(Registry.ClassesRoot, @"CLSID\{10101010-0000-0000-0000-000000000001}\InprocServer32", "", Path.Combine(folder, "gone.dll"));
         SetValues(Registry.ClassesRoot, @"gone.control\CLSID", "", "{10101010-0000-0000-0000-000000000001}");
-        var cleaner = new WtRegystryCleaner();
-        var problems = cleaner.Scan(WtRegystriProblemType.Class);
+        var cleaner = new WtRegistryCleaner();
+        var problems = cleaner.Scan(WtRegistryProblemType.Class);
 
         Assert.Equal(new[] { @"CLSID\{10101010-0000-0000-0000-000000000001}", "gone.control" }, problems.Select(problem => problem.KepPath));
         Assert.Empty(cleaner.Fix(problems));
@@ -93,7 +93,7 @@ public class RegistryRuleTests
         Registry.CurrentUser.CreateSubKey(apps + @"\twice\two").Close();
         Registry.CurrentUser.CreateSubKey(apps + @"\noid\one").Close();
 
-        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.StartMenu);
+        var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.StartMenu);
 
         Assert.Equal(new[] { apps + @"\gone", apps + @"\twice" }, problems.Select(problem => problem.KepPath).OrderBy(path => path));
     }
@@ -108,7 +108,7 @@ public class RegistryRuleTests
         SetValues(Registry.ClassesRoot, @"Interface\{20202020-0000-0000-0000-000000000003}\ProxyStubClsid32", "", known);
         SetValues(Registry.ClassesRoot, @"Interface\{20202020-0000-0000-0000-000000000004}\ProxyStubClsid32", "", "{20202020-0000-0000-0000-000000000009}");
 
-        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.TypeLib);
+        var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.TypeLib);
 
         Assert.Equal(new[] { @"TypeLib\{20202020-0000-0000-0000-000000000001}", @"Interface\{20202020-0000-0000-0000-000000000004}" }, problems.Select(problem => problem.KepPath));
     }
@@ -122,7 +122,7 @@ public class RegistryRuleTests
         SetValues(Registry.LocalMachine, @"SYSTEM\CurrentControlSet\services\present", "ImagePath", @"systemroot\System32\drivers\present.sys");
         SetValues(Registry.LocalMachine, @"SYSTEM\CurrentControlSet\services\gone", "ImagePath", @"\SystemRoot\System32\drivers\gone.sys");
 
-        var problems = new WtRegystryCleaner().Scan(WtRegystriProblemType.Services);
+        var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.Services);
 
         Assert.Equal(new[] { @"SYSTEM\CurrentControlSet\services\gone" }, problems.Select(problem => problem.KepPath));
     }
@@ -135,7 +135,7 @@ public class RegistryRuleTests
         Directory.CreateDirectory(Path.Combine(windows, "Help"));
         Environment.SetEnvironmentVariable("SystemRoot", windows);
         Environment.SetEnvironmentVariable("PRIDAREX_TEST_ROOT", windows);
-        var manager = WtSysteEnvironmentManager.Inst;
+        var manager = WtSystemEnvironmentManager.Inst;
 
         Assert.True(manager.IsSystemFileExists("%PRIDAREX_TEST_ROOT%/System32/shared.dll"));
         Assert.True(manager.IsSystemFileExists("shared.dll"));

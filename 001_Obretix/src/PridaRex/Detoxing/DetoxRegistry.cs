@@ -19,7 +19,7 @@ namespace PridaRex.Detoxing
         /// Static, so one instance serves all scans in this class; Detox does not use it and builds
         /// its own cleaner.
         /// </summary>
-        protected static WtRegystryCleaner mCliner = new WtRegystryCleaner();
+        protected static WtRegistryCleaner mCliner = new WtRegistryCleaner();
         #endregion
 
         #region Methods
@@ -31,13 +31,13 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanMissingSharedDLLs()
         { 
-            // List<T> is invariant, so a List<WtRegystryProblem> cannot be returned as a
+            // List<T> is invariant, so a List<WtRegistryProblem> cannot be returned as a
             // List<WtWindowsElement>; the loop copies each problem into a new list of the base
             // type. A scan with no problems yields an empty list. The scans below repeat this
             // pattern.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.SharedDll);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.SharedDll);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -51,9 +51,9 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanUnusedFileExtensions()
         {
             // Problems of type Class are the ones reported as unused file extensions.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Class);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Class);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -66,9 +66,9 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanTypeLibraries()
         {
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.TypeLib);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.TypeLib);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -83,9 +83,9 @@ namespace PridaRex.Detoxing
         {
 
             // App problems are reported as software installers left in the registry.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.App);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.App);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -99,9 +99,9 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanFonts()
         {
             // Fonts problems are listed as application registry values pointing at fonts.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Fonts);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Fonts);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -115,9 +115,9 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanInstaller()
         {
             // Instal problems are reported as installer remains.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Instal);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Instal);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -132,9 +132,9 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanObsoleteSoftware()
         {
             // ObsSoft problems are listed as obsolete software.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.ObsSoft);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.ObsSoft);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -148,9 +148,9 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanRunAtStartup()
         {
             // Startup problems cover applications set to run at startup.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Startup);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Startup);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -164,9 +164,9 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanStartMenuOrdering()
         {
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.StartMenu);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.StartMenu);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -179,9 +179,9 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanSoundEvents()
         {
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.SoundEvent);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.SoundEvent);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -194,9 +194,9 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanRunInStartMenu()
         {
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.StartMenu);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.StartMenu);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -210,9 +210,9 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanExplorerMRUs()
         {
             // The Mur problem type backs the Explorer most recently used list.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Mur);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Mur);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -226,9 +226,9 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanWindowsServices()
         {
             // Services problems are reported as Windows services entries.
-            List<WtRegystryProblem> problems = mCliner.Scan(WtRegystriProblemType.Services);
+            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Services);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
-            foreach (WtRegystryProblem item in problems)
+            foreach (WtRegistryProblem item in problems)
             {
                 dllsList.Add(item);
             }
@@ -243,11 +243,11 @@ namespace PridaRex.Detoxing
         /// <param name="element"> </param>
         public static void Detox(WtWindowsElement element)
         {
-            // The element must be a WtRegystryProblem, as the scans above produce; any other
+            // The element must be a WtRegistryProblem, as the scans above produce; any other
             // element fails the cast. A fresh cleaner is created for each fix instead of reusing
             // mCliner.
-            WtRegystryCleaner cleaner = new WtRegystryCleaner();
-            cleaner.FixOne((WtRegystryProblem)element); 
+            WtRegistryCleaner cleaner = new WtRegistryCleaner();
+            cleaner.FixOne((WtRegistryProblem)element); 
         }
 
 

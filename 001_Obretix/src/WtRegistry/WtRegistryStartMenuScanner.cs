@@ -8,9 +8,9 @@ namespace WtRegistry
 {
     /// <summary>
     /// Reads AppUserModelId from each app key and reports the key when the id contains a start menu
-    /// location but no file exists at it, then adds the MRU keys that the .2 part configures.
+    /// location but no file exists at it, then adds the MRU keys that the MruKeys part configures.
     /// </summary>
-    partial class WtRegystryStartMenuScaner
+    partial class WtRegistryStartMenuScanner
     {
         private const string TARGET_PATH = @"Software\Microsoft\Windows\CurrentVersion\Explorer\StartMenu\StartPanel\MFUDesktopStart\Apps";
         private const string TARGET_DIR = @"%USERSPROFILE%\Start Menu\Programs";
@@ -18,10 +18,10 @@ namespace WtRegistry
 
         private RegistryKey SECTION = Registry.CurrentUser;
 
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
-            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
+            RegistryKey apiKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
             // Without the StartPanel key only the MRU keys are scanned.
             if (apiKey == null)
                 return base.Scan();
@@ -32,7 +32,7 @@ namespace WtRegistry
 
             foreach (string name in names)
             {
-                volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
+                volume = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
 
                 // The app key's own value is checked once; a key without it reads as empty.
                 volumeDocs = (string)volume.GetValue("AppUserModelId", "");
@@ -52,11 +52,11 @@ namespace WtRegistry
 
                 if (findKeypath && !File.Exists(volumeDocs))
                 {
-                    problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH + @"\" + name,
+                    problems.Add(new WtRegistryProblem(SECTION, TARGET_PATH + @"\" + name,
                                 "AppUserModelId",
                                volumeDocs,
-                                WtRegystriActionType.DELETE_KEY,
-                                WtRegystriProblemType.StartMenu));
+                                WtRegistryActionType.DELETE_KEY,
+                                WtRegistryProblemType.StartMenu));
                 }
 
                 volume.Close();

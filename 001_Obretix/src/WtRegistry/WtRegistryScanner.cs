@@ -5,29 +5,29 @@ namespace WtRegistry
 {
     /// <summary>
     /// Base scanner. This Scan returns an empty list; each derived scanner overrides it, so
-    /// WtRegystryCleaner.Scan reaches the scanner registered for the type.
+    /// WtRegistryCleaner.Scan reaches the scanner registered for the type.
     /// </summary>
-    public class WtRegystryScaner
+    public class WtRegistryScanner
     {
-        WtRegystryCleaner mCleaner;
+        WtRegistryCleaner mCleaner;
 
-        public WtRegystryScaner() { }
+        public WtRegistryScanner() { }
 
-        public WtRegystryScaner(WtRegystryCleaner cleaner)
+        public WtRegistryScanner(WtRegistryCleaner cleaner)
         {
             mCleaner = cleaner;
         }
 
-        protected WtRegystryCleaner Cleaner
+        protected WtRegistryCleaner Cleaner
         {
             get
             {
                 return mCleaner;
             }
         }
-        public virtual List<WtRegystryProblem> Scan()
+        public virtual List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
 
             return problems;
         }

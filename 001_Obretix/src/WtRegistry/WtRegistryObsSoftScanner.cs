@@ -9,25 +9,25 @@ namespace WtRegistry
     /// Reports firewall rule values whose App= executable is missing, in every ControlSet key under
     /// SYSTEM. The fix deletes the rule value.
     /// </summary>
-    class WtRegystryObsSoftScaner : WtRegystryScaner
+    class WtRegistryObsSoftScanner : WtRegistryScanner
     {
         private const string TARGET_PATH_FW = @"SYSTEM";
         private const string FIRE_WAL_PATH = @"services\SharedAccess\Parameters\FirewallPolicy\FirewallRules";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.ObsSoft;
+        private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.ObsSoft;
 
         private RegistryKey SECTION = Registry.LocalMachine;
 
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
             problems.AddRange(FirewallPolicy());
             return problems;
         }
 
-        protected List<WtRegystryProblem> FirewallPolicy()
+        protected List<WtRegistryProblem> FirewallPolicy()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
-            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH_FW, false, RegWow64Options.KEY_WOW64_32KEY);
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
+            RegistryKey apiKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH_FW, false, RegWow64Options.KEY_WOW64_32KEY);
             string[] names = apiKey.GetSubKeyNames();
             RegistryKey volume;
             string[] params_path;
@@ -39,7 +39,7 @@ namespace WtRegistry
                 // does not match.
                 if (name.IndexOf("ControlSet") == 0)
                 {
-                    volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+                    volume = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
                     // A control set without the rules key gives null here, and GetValueNames then
                     // throws.
                     params_path = volume.GetValueNames();
@@ -49,13 +49,13 @@ namespace WtRegistry
                         data = (string)volume.GetValue(param_prath);
                         path = GetPath(data);
 
-                        if (path != "" && !WtSysteEnvironmentManager.Inst.IsSystemFileExists(path))
+                        if (path != "" && !WtSystemEnvironmentManager.Inst.IsSystemFileExists(path))
                         {
-                            problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH,
+                            problems.Add(new WtRegistryProblem(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH,
                                      param_prath,
                                      data,
-                                     WtRegystriActionType.DELETE_VALUE,
-                                     WtRegystriProblemType.ObsSoft));
+                                     WtRegistryActionType.DELETE_VALUE,
+                                     WtRegistryProblemType.ObsSoft));
                         }
                     }
 

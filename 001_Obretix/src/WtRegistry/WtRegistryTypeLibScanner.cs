@@ -11,28 +11,28 @@ namespace WtRegistry
     /// top-level keys whose CLSID default value names one of those entries. Third, Interface
     /// entries whose references match no known TypeLib or CLSID id.
     /// </summary>
-    public partial class WtRegystryTypeLebScaner : WtRegystryScaner
+    public class WtRegistryTypeLibScanner : WtRegistryScanner
     {
         private const string TARGET_PATH = @"CLSID";
 
         private const string LIBS = @"TypeLib";
         private const string INTERFACE = @"Interface";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.TypeLib;
+        private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.TypeLib;
         private RegistryKey SECTION = Registry.ClassesRoot;
-        private WtSysteEnvironmentManager mSysteEnvironmentManager = WtSysteEnvironmentManager.Inst;
+        private WtSystemEnvironmentManager mSystemEnvironmentManager = WtSystemEnvironmentManager.Inst;
 
         private List<string> keys;
 
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
+            List<WtRegistryProblem> res = new List<WtRegistryProblem>();
             List<string> resTrues = new List<string>();
 
             //Scan all type libs
             RegistryKey key = null;
             string[] names = null;
 
-            key = WtRegystryUtils._openSubKey(SECTION, LIBS, false, RegWow64Options.None);
+            key = WtRegistryUtils._openSubKey(SECTION, LIBS, false, RegWow64Options.None);
             names = key.GetSubKeyNames();
 
             // Starts the id list that ScanRef extends with CLSID names, so ScanRef must only run
@@ -48,11 +48,11 @@ namespace WtRegistry
                         // Write probe: a test value is set and removed to prove the key can be
                         // changed. Any failure throws into the empty catch, and the entry is
                         // silently not reported.
-                        RegistryKey delKeyItem = WtRegystryUtils._openSubKey(SECTION, LIBS + @"\" + name, true, RegWow64Options.None);
+                        RegistryKey delKeyItem = WtRegistryUtils._openSubKey(SECTION, LIBS + @"\" + name, true, RegWow64Options.None);
                         delKeyItem.SetValue("testVal", "1");
                         delKeyItem.DeleteValue("testVal");
 
-				        res.Add(new WtRegystryProblem(SECTION,LIBS+@"\" + name,"","",WtRegystriActionType.DELETE_KEY,PROBLEM_TYPE));
+				        res.Add(new WtRegistryProblem(SECTION,LIBS+@"\" + name,"","",WtRegistryActionType.DELETE_KEY,PROBLEM_TYPE));
                         // resTrues holds the flagged TypeLib ids that the second pass matches
                         // against.
                         resTrues.Add(name);
@@ -66,7 +66,7 @@ namespace WtRegistry
             names = key.GetSubKeyNames();
             foreach (String name in names)
             {
-                RegistryKey keyTest = WtRegystryUtils._openSubKey(SECTION, name + @"\" + TARGET_PATH, true, RegWow64Options.None);
+                RegistryKey keyTest = WtRegistryUtils._openSubKey(SECTION, name + @"\" + TARGET_PATH, true, RegWow64Options.None);
                 if (keyTest != null && keyTest.GetValue("") != null)
                 {
                     // Exact, case-sensitive string match between the CLSID default value and a
@@ -76,11 +76,11 @@ namespace WtRegistry
                         try
                         {
 
-                            RegistryKey keyItem = WtRegystryUtils._openSubKey(SECTION, name, true, RegWow64Options.None);
+                            RegistryKey keyItem = WtRegistryUtils._openSubKey(SECTION, name, true, RegWow64Options.None);
                             keyItem.SetValue("testVal", "1");
                             keyItem.DeleteValue("testVal");
 
-                            res.Add(new WtRegystryProblem(SECTION,name,null,null,WtRegystriActionType.DELETE_KEY,PROBLEM_TYPE));
+                            res.Add(new WtRegistryProblem(SECTION,name,null,null,WtRegistryActionType.DELETE_KEY,PROBLEM_TYPE));
                         }
                         catch { }
                     }
@@ -96,15 +96,15 @@ namespace WtRegistry
             return res;
         }
 
-        private List<WtRegystryProblem> ScanRef()
+        private List<WtRegistryProblem> ScanRef()
         {
-            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
+            List<WtRegistryProblem> res = new List<WtRegistryProblem>();
             RegistryKey key = null;
             RegistryKey clasKey = null;
             string[] names = null;
 
-            key = WtRegystryUtils._openSubKey(SECTION, INTERFACE, false, RegWow64Options.None); 
-            clasKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.None);
+            key = WtRegistryUtils._openSubKey(SECTION, INTERFACE, false, RegWow64Options.None); 
+            clasKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.None);
             
             // The known ids are every TypeLib id plus every CLSID subkey name.
             keys.AddRange(clasKey.GetSubKeyNames().ToList());
@@ -115,9 +115,9 @@ namespace WtRegistry
             {
                 // Any of the three reference subkeys may be absent, in which case its string stays
                 // "".
-                RegistryKey key1 = WtRegystryUtils._openSubKey(SECTION, INTERFACE + @"\" + name + @"\" + @"TypeLib", false, RegWow64Options.None); 
-                RegistryKey key2 = WtRegystryUtils._openSubKey(SECTION, INTERFACE + @"\" + name + @"\" + @"ProxyStubClsid", false, RegWow64Options.None); 
-                RegistryKey key3 = WtRegystryUtils._openSubKey(SECTION, INTERFACE + @"\" + name + @"\" + @"ProxyStubClsid32", false, RegWow64Options.None);
+                RegistryKey key1 = WtRegistryUtils._openSubKey(SECTION, INTERFACE + @"\" + name + @"\" + @"TypeLib", false, RegWow64Options.None); 
+                RegistryKey key2 = WtRegistryUtils._openSubKey(SECTION, INTERFACE + @"\" + name + @"\" + @"ProxyStubClsid", false, RegWow64Options.None); 
+                RegistryKey key3 = WtRegistryUtils._openSubKey(SECTION, INTERFACE + @"\" + name + @"\" + @"ProxyStubClsid32", false, RegWow64Options.None);
 
 
                 string st1 = "";
@@ -142,11 +142,11 @@ namespace WtRegistry
 
                         try
                         {
-                            RegistryKey keyItem = WtRegystryUtils._openSubKey(SECTION, INTERFACE + @"\" + name, true, RegWow64Options.None);
+                            RegistryKey keyItem = WtRegistryUtils._openSubKey(SECTION, INTERFACE + @"\" + name, true, RegWow64Options.None);
                             keyItem.SetValue("testVal", "1");
                             keyItem.DeleteValue("testVal");
                             
-							res.Add(new WtRegystryProblem(SECTION,INTERFACE + @"\" + name,null,null,WtRegystriActionType.DELETE_KEY,PROBLEM_TYPE));
+							res.Add(new WtRegistryProblem(SECTION,INTERFACE + @"\" + name,null,null,WtRegistryActionType.DELETE_KEY,PROBLEM_TYPE));
                         }
                         catch { }
                     }
@@ -176,7 +176,7 @@ namespace WtRegistry
                 return false;
 
             bool result = false;
-            RegistryKey key = WtRegystryUtils._openSubKey(SECTION, LIBS + @"\" + name, false, RegWow64Options.None);
+            RegistryKey key = WtRegistryUtils._openSubKey(SECTION, LIBS + @"\" + name, false, RegWow64Options.None);
 
             bool win32 = false;
             bool win64 = false;
@@ -196,11 +196,11 @@ namespace WtRegistry
 
             if (win32)
             {
-                key = WtRegystryUtils._openSubKey(SECTION, LIBS + @"\" + name + @"\win32", false, RegWow64Options.None);
+                key = WtRegistryUtils._openSubKey(SECTION, LIBS + @"\" + name + @"\win32", false, RegWow64Options.None);
                 win32Res = false;
                 // A platform subkey without a default value counts as present, so the entry is not
                 // flagged.
-                if (key.GetValue("") != null && !mSysteEnvironmentManager.IsSystemFileExists(ClearPath((string)key.GetValue(""))))
+                if (key.GetValue("") != null && !mSystemEnvironmentManager.IsSystemFileExists(ClearPath((string)key.GetValue(""))))
                 {
                     win32Res = true;
                 }
@@ -209,9 +209,9 @@ namespace WtRegistry
 
             if (win64)
             {
-                key = WtRegystryUtils._openSubKey(SECTION, LIBS + @"\" + name + @"\win64", false, RegWow64Options.None);
+                key = WtRegistryUtils._openSubKey(SECTION, LIBS + @"\" + name + @"\win64", false, RegWow64Options.None);
                 win64Res = false;
-                if (key.GetValue("") != null && !mSysteEnvironmentManager.IsSystemFileExists(ClearPath((string)key.GetValue(""))))
+                if (key.GetValue("") != null && !mSystemEnvironmentManager.IsSystemFileExists(ClearPath((string)key.GetValue(""))))
                 { 
                     win64Res = true;
                 }

@@ -3,20 +3,20 @@ using System;
 
 namespace WtRegistry
 {
-   public class WtRegystriProblemProcessor
+   public class WtRegistryProblemProcessor
     {
         /// <summary>
         /// Splits KepPath at its first backslash. The head is opened writable under Section and the
         /// rest is deleted beneath it, e.g. CLSID\{x} opens CLSID and deletes {x}. A path with no
         /// backslash names a key directly under Section.
         /// </summary>
-        private bool DeleteKey(WtRegystryProblem problem)
+        private bool DeleteKey(WtRegistryProblem problem)
         {
             string parentPath = problem.KepPath.Contains("\\") ? problem.KepPath.Substring(0, problem.KepPath.IndexOf("\\")) : string.Empty;
             RegistryKey apiKey = null;
             try
             {
-                apiKey = WtRegystryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.KEY_WOW64_32KEY);
+                apiKey = WtRegistryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.KEY_WOW64_32KEY);
                 try
                 {
                     // Tree delete comes first. The plain DeleteSubKey fallback only succeeds for a
@@ -38,7 +38,7 @@ namespace WtRegistry
                 // key.
                 if (apiKey != null)
                     apiKey.Close();
-                apiKey = WtRegystryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.None);
+                apiKey = WtRegistryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.None);
                 try
                 {
                     apiKey.DeleteSubKeyTree(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
@@ -62,7 +62,7 @@ namespace WtRegistry
 
             // The scanners read the 32-bit view, so a key deleted above is not looked for again in
             // the 64-bit view: both attempts above return, and this one is not reached.
-            apiKey = WtRegystryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.KEY_WOW64_64KEY);
+            apiKey = WtRegistryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.KEY_WOW64_64KEY);
             try
             {
                 apiKey.DeleteSubKeyTree(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
@@ -88,13 +88,13 @@ namespace WtRegistry
         /// Removes the single named value. A missing key, a missing value or an access error
         /// returns false.
         /// </summary>
-        private bool DeleteValue(WtRegystryProblem problem)
+        private bool DeleteValue(WtRegistryProblem problem)
         {
             RegistryKey apiKey = null;
             try
             {
                 {
-                    apiKey = apiKey = WtRegystryUtils._openSubKey(problem.Section, problem.KepPath, true, RegWow64Options.KEY_WOW64_32KEY);
+                    apiKey = apiKey = WtRegistryUtils._openSubKey(problem.Section, problem.KepPath, true, RegWow64Options.KEY_WOW64_32KEY);
                 }
                 if (apiKey == null)
                     return false;
@@ -117,9 +117,9 @@ namespace WtRegistry
         /// Writes NewValue under KeyValue. Exceptions from SetValue are not caught here and reach
         /// the caller.
         /// </summary>
-        private bool ChangeValue(WtRegystryProblem problem)
+        private bool ChangeValue(WtRegistryProblem problem)
         {
-            RegistryKey apiKey = WtRegystryUtils._openSubKey(problem.Section, problem.KepPath, true, RegWow64Options.KEY_WOW64_32KEY);
+            RegistryKey apiKey = WtRegistryUtils._openSubKey(problem.Section, problem.KepPath, true, RegWow64Options.KEY_WOW64_32KEY);
 
             if (apiKey == null)
                 return false;
@@ -139,15 +139,15 @@ namespace WtRegistry
         /// <summary>
         /// Dispatches on ActionType; any other action counts as failed.
         /// </summary>
-        public bool FixProblem(WtRegystryProblem problem)
+        public bool FixProblem(WtRegistryProblem problem)
         {
-            if (problem.ActionType == WtRegystriActionType.CHANGE_VALUE)
+            if (problem.ActionType == WtRegistryActionType.CHANGE_VALUE)
                 return ChangeValue(problem);
 
-            if (problem.ActionType == WtRegystriActionType.DELETE_KEY)
+            if (problem.ActionType == WtRegistryActionType.DELETE_KEY)
                 return DeleteKey(problem);
 
-            if (problem.ActionType == WtRegystriActionType.DELETE_VALUE)
+            if (problem.ActionType == WtRegistryActionType.DELETE_VALUE)
                 return DeleteValue(problem);
 
             return false;

@@ -8,18 +8,18 @@ namespace WtRegistry
     /// <summary>
     /// Reports font values whose file is missing; the fix removes only the value.
     /// </summary>
-    public class WtRegystryFonstsScaner : WtRegystryScaner
+    public class WtRegistryFontsScanner : WtRegistryScanner
     {
         private const string TARGET_PATH = @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.Fonts;
+        private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.Fonts;
         private const string TARGET_DIR = @"%WINDIR%\Fonts";
 
         private RegistryKey SECTION = Registry.LocalMachine;
 
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
-            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
+            RegistryKey apiKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
             string[] names = apiKey.GetValueNames();
             string versionFile, pathStorage;
 
@@ -37,14 +37,14 @@ namespace WtRegistry
                     pathStorage = TARGET_DIR + @"\";
                 }
 
-                if (!WtSysteEnvironmentManager.Inst.IsSystemFileExists(pathStorage + versionFile))
+                if (!WtSystemEnvironmentManager.Inst.IsSystemFileExists(pathStorage + versionFile))
                 {
-                    problems.Add(new WtRegystryProblem(SECTION,
+                    problems.Add(new WtRegistryProblem(SECTION,
                                TARGET_PATH,
                                name,
                                versionFile,
-                                WtRegystriActionType.DELETE_VALUE,
-                                WtRegystriProblemType.Fonts));
+                                WtRegistryActionType.DELETE_VALUE,
+                                WtRegistryProblemType.Fonts));
                 }
             }
 

@@ -4,8 +4,9 @@ namespace WtRegistry
 {
     /// <summary>
     /// A key to check: a hive base plus a path relative to it.
+    /// Pairs a registry base key with a subkey path. Nothing here opens or closes the key.
     /// </summary>
-    public partial class WtRegystryelement
+    public class WtRegistryElement
     {
         public RegistryKey keyBase
         {
@@ -19,7 +20,7 @@ namespace WtRegistry
             set;
         }
 
-        public WtRegystryelement(RegistryKey keyBase, string path)
+        public WtRegistryElement(RegistryKey keyBase, string path)
         {
             this.keyBase = keyBase;
             this.path = path;

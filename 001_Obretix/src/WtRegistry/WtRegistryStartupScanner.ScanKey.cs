@@ -5,19 +5,19 @@ using WtSystemEnvironment;
 
 namespace WtRegistry
 {
-    public partial class WtRegystryStartupScaner : WtRegystryScaner
+    public partial class WtRegistryStartupScanner : WtRegistryScanner
     {
         private const string TARGET_PATH_RUN = @"Software\Microsoft\Windows\CurrentVersion\Run";
         private const string TARGET_PATH_RUN_ONCE = @"Software\Microsoft\Windows\CurrentVersion\RunOnce";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.Startup;
+        private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.Startup;
 
         private RegistryKey SECTION_USER = Registry.CurrentUser;
         private RegistryKey SECTION_MACHINE = Registry.LocalMachine;
 
-        private List<WtRegystryProblem> Action(RegistryKey section, string targetPath)
+        private List<WtRegistryProblem> ScanKey(RegistryKey section, string targetPath)
         {
-            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
-            RegistryKey key = WtRegystryUtils._openSubKey(section, targetPath, false, RegWow64Options.KEY_WOW64_32KEY);
+            List<WtRegistryProblem> res = new List<WtRegistryProblem>();
+            RegistryKey key = WtRegistryUtils._openSubKey(section, targetPath, false, RegWow64Options.KEY_WOW64_32KEY);
             // A missing key is expected here and yields an empty list.
             if (key == null)
                 return res;
@@ -30,10 +30,10 @@ namespace WtRegistry
                 // the file check.
                 fullName = ClearPath((string)key.GetValue(n));
 
-                if (!WtSysteEnvironmentManager.Inst.IsSystemFileExists(fullName))
+                if (!WtSystemEnvironmentManager.Inst.IsSystemFileExists(fullName))
                 {
                     Console.WriteLine(fullName);
-                    res.Add(new WtRegystryProblem(section, targetPath, n, key.GetValue(n), WtRegystriActionType.DELETE_VALUE, WtRegystriProblemType.Startup));
+                    res.Add(new WtRegistryProblem(section, targetPath, n, key.GetValue(n), WtRegistryActionType.DELETE_VALUE, WtRegistryProblemType.Startup));
                 }
             }
             key.Close();

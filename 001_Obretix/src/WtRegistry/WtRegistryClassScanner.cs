@@ -11,38 +11,38 @@ namespace WtRegistry
     /// file is missing. Then it finds top-level keys whose CLSID default value names one of those
     /// classes.
     /// </summary>
-    class WtRegystryClassScaner : WtRegystryScaner
+    class WtRegistryClassScanner : WtRegistryScanner
     {
         private const string TARGET_PATH = @"CLSID";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.Class;
+        private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.Class;
         private const string PATH_STORAGE = @"InprocServer32";
 
         private RegistryKey SECTION = Registry.ClassesRoot;
-        private WtSysteEnvironmentManager mSysteEnvironmentManager = WtSysteEnvironmentManager.Inst;
+        private WtSystemEnvironmentManager mSystemEnvironmentManager = WtSystemEnvironmentManager.Inst;
 
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
             // Class key names reported in pass one, matched against in pass two.
             List<string> classForDel = new List<string>();
-            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            RegistryKey apiKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
             string[] names = apiKey.GetSubKeyNames();
             RegistryKey volume;
 
             foreach (string name in names)
             {
-                volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name + @"\" + PATH_STORAGE, false, RegWow64Options.KEY_WOW64_32KEY);
+                volume = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name + @"\" + PATH_STORAGE, false, RegWow64Options.KEY_WOW64_32KEY);
 
                 if (volume != null)
                 {
                     // A class without a default InprocServer32 value is not reported.
-                    if (volume.GetValue("") != null && !mSysteEnvironmentManager.IsSystemFileExists(Clean((string)volume.GetValue(""))))
+                    if (volume.GetValue("") != null && !mSystemEnvironmentManager.IsSystemFileExists(Clean((string)volume.GetValue(""))))
                     {
-                        problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH + @"\" + name,
+                        problems.Add(new WtRegistryProblem(SECTION, TARGET_PATH + @"\" + name,
                                 PATH_STORAGE,
                                 volume.GetValue(""),
-                                WtRegystriActionType.DELETE_KEY,
-                                WtRegystriProblemType.Class));
+                                WtRegistryActionType.DELETE_KEY,
+                                WtRegistryProblemType.Class));
 
                         classForDel.Add(name);
                     }
@@ -60,7 +60,7 @@ namespace WtRegistry
 
             foreach (string name in names)
             {
-                volume = WtRegystryUtils._openSubKey(SECTION, name + @"\CLSID", false, RegWow64Options.KEY_WOW64_32KEY);
+                volume = WtRegistryUtils._openSubKey(SECTION, name + @"\CLSID", false, RegWow64Options.KEY_WOW64_32KEY);
 
                 if (volume != null && volume.GetValue("") != null)
                 {
@@ -68,9 +68,9 @@ namespace WtRegistry
                     // one.
                     if (classForDel.Contains(volume.GetValue("").ToString()))
                     {
-                        problems.Add(new WtRegystryProblem(SECTION, name, null, null,
-                                 WtRegystriActionType.DELETE_KEY,
-                                 WtRegystriProblemType.Class));
+                        problems.Add(new WtRegistryProblem(SECTION, name, null, null,
+                                 WtRegistryActionType.DELETE_KEY,
+                                 WtRegistryProblemType.Class));
                     }
 
                     volume.Close();

@@ -11,12 +11,12 @@ namespace WtRegistry
     /// One reported registry entry: the hive, the path relative to it, the action and the old data.
     /// Used both for display and by the processor.
     /// </summary>
-    public class WtRegystryProblem : WtWindowsElement
+    public class WtRegistryProblem : WtWindowsElement
     {
         private string mKeyPath;
         private string mKeyValue;
-        private WtRegystriActionType mActionType;
-        private WtRegystriProblemType mProblemType;
+        private WtRegistryActionType mActionType;
+        private WtRegistryProblemType mProblemType;
         private object mOldValue;
         private object mNewValue;
         private RegistryKey mSection;
@@ -25,12 +25,12 @@ namespace WtRegistry
         /// keyPath is relative to section. keyValue names the checked value; DELETE_KEY handling in
         /// the processor does not read it. Path on the base element is set to the same key path.
         /// </summary>
-        public WtRegystryProblem(RegistryKey section,
+        public WtRegistryProblem(RegistryKey section,
             string keyPath,
             string keyValue,
              object oldvalue,
-             WtRegystriActionType actionType,
-             WtRegystriProblemType problemType)
+             WtRegistryActionType actionType,
+             WtRegistryProblemType problemType)
         {
             mSection = section;
             mKeyPath = keyPath;
@@ -52,7 +52,7 @@ namespace WtRegistry
             }
         }
 
-        public WtRegystriActionType ActionType
+        public WtRegistryActionType ActionType
         {
             get
             {
@@ -102,7 +102,7 @@ namespace WtRegistry
             }
         }
 
-        public WtRegystriProblemType ProblemType
+        public WtRegistryProblemType ProblemType
         {
             get
             {
@@ -114,7 +114,7 @@ namespace WtRegistry
         {
             get
             {
-                return WtRegystryUtils.ProblemTypeToString(mProblemType);
+                return WtRegistryUtils.ProblemTypeToString(mProblemType);
             }
         }
 
@@ -128,15 +128,15 @@ namespace WtRegistry
 
             res.Append("Problem type=" + ProblemTypeDesc + "\nSection=" + SectionDicr + "\nKey=" + KepPath + "\n");
 
-            if (ActionType == WtRegystriActionType.DELETE_KEY)
+            if (ActionType == WtRegistryActionType.DELETE_KEY)
             {
                 res.Append("Action type = DELETE_KEYE\nValue=" + KeyValue + "\nOld Value=" + OldValue);
             }
-            else if (ActionType == WtRegystriActionType.DELETE_VALUE)
+            else if (ActionType == WtRegistryActionType.DELETE_VALUE)
             {
                 res.Append("Action type = DELETE_VALUE\nValue=" + KeyValue + "\nOld Value=" + OldValue);
             }
-            else if (ActionType == WtRegystriActionType.CHANGE_VALUE)
+            else if (ActionType == WtRegistryActionType.CHANGE_VALUE)
             {
                 res.Append("Action type = CHANGE_VALUE\nValue=" + KeyValue + "\nOld Value=" + OldValue + "\n New Value=" + NewValue);
             }

@@ -6,31 +6,31 @@ using System.Runtime.InteropServices;
 
 namespace WtRegistry
 {
-    public partial class WtRegystryUtils
+    public partial class WtRegistryUtils
     {
         [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyEx", CharSet = CharSet.Auto)]
         public static extern int RegOpenKeyEx(IntPtr hKey, string subKey,
             int ulOptions, int samDesired, out IntPtr phkResult);
 
-        private static Dictionary<WtRegystriProblemType, string> mProblemTypeDisriptions = new Dictionary<WtRegystriProblemType, string>() { 
-            { WtRegystriProblemType.SharedDll, "Missing Shared DLLs" }, 
-            { WtRegystriProblemType.Class, "ActiveX and Class Issues" }, 
-            { WtRegystriProblemType.Services, "Windows Services" }, 
-            { WtRegystriProblemType.Fonts, "Fonts" }, 
-            { WtRegystriProblemType.Startup, "Run At Startup" }, 
-            { WtRegystriProblemType.SoundEvent, "Sound Events" }, 
-            { WtRegystriProblemType.TypeLib, "Type Libraries" }, 
-            { WtRegystriProblemType.Instal, "Instaler" }, 
-            { WtRegystriProblemType.App, "Applications Application Paths" }, 
-            { WtRegystriProblemType.StartMenu, "Start Menu Ordering" }, 
-            { WtRegystriProblemType.Mur, "MUR" }, 
-            { WtRegystriProblemType.ObsSoft, "Obs Soft" }
+        private static Dictionary<WtRegistryProblemType, string> mProblemTypeDisriptions = new Dictionary<WtRegistryProblemType, string>() { 
+            { WtRegistryProblemType.SharedDll, "Missing Shared DLLs" }, 
+            { WtRegistryProblemType.Class, "ActiveX and Class Issues" }, 
+            { WtRegistryProblemType.Services, "Windows Services" }, 
+            { WtRegistryProblemType.Fonts, "Fonts" }, 
+            { WtRegistryProblemType.Startup, "Run At Startup" }, 
+            { WtRegistryProblemType.SoundEvent, "Sound Events" }, 
+            { WtRegistryProblemType.TypeLib, "Type Libraries" }, 
+            { WtRegistryProblemType.Instal, "Instaler" }, 
+            { WtRegistryProblemType.App, "Applications Application Paths" }, 
+            { WtRegistryProblemType.StartMenu, "Start Menu Ordering" }, 
+            { WtRegistryProblemType.Mur, "MUR" }, 
+            { WtRegistryProblemType.ObsSoft, "Obs Soft" }
         };
 
         /// <summary>
         /// Types not in the table map to "unknown problem".
         /// </summary>
-        public static string ProblemTypeToString(WtRegystriProblemType problemType)
+        public static string ProblemTypeToString(WtRegistryProblemType problemType)
         {
             if (mProblemTypeDisriptions.ContainsKey(problemType))
                 return mProblemTypeDisriptions[problemType];

@@ -7,10 +7,10 @@ namespace WtRegistry
 {
     /// <summary>
     /// Reports Run and RunOnce style values under HKEY_LOCAL_MACHINE, and the Run and RunOnce
-    /// values of the .2 part under HKEY_CURRENT_USER, whose program is missing; the fix deletes
+    /// values of the ScanKey part under HKEY_CURRENT_USER, whose program is missing; the fix deletes
     /// the value.
     /// </summary>
-    public partial class WtRegystryStartupScaner : WtRegystryScaner
+    public partial class WtRegistryStartupScanner : WtRegistryScanner
     {
         private const string TARGET_DIR = @"%USERSPROFILE%\Start Menu\Programs\Startup";
         private const string DEFAULT_DIR = @"%PROGRAMFILES%\StartupPath";
@@ -23,30 +23,30 @@ namespace WtRegistry
         private const string NAME_KEY7 = @"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnceEx\0001";
         private const string NAME_KEY8 = @"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnceEx\0001\Depend";
 
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
 
             // HKLM's Run and RunOnce are NAME_KEY1 and NAME_KEY2, so each key is read once.
-            problems.AddRange(Action(SECTION_USER, TARGET_PATH_RUN));
-            problems.AddRange(Action(SECTION_USER, TARGET_PATH_RUN_ONCE));
-            problems.AddRange(worcer(NAME_KEY1));
-            problems.AddRange(worcer(NAME_KEY2));
-            problems.AddRange(worcer(NAME_KEY3));
-            problems.AddRange(worcer(NAME_KEY4));
-            problems.AddRange(worcer(NAME_KEY5));
-            problems.AddRange(worcer(NAME_KEY6));
-            problems.AddRange(worcer(NAME_KEY7));
-            problems.AddRange(worcer(NAME_KEY8));
+            problems.AddRange(ScanKey(SECTION_USER, TARGET_PATH_RUN));
+            problems.AddRange(ScanKey(SECTION_USER, TARGET_PATH_RUN_ONCE));
+            problems.AddRange(ScanMachineKey(NAME_KEY1));
+            problems.AddRange(ScanMachineKey(NAME_KEY2));
+            problems.AddRange(ScanMachineKey(NAME_KEY3));
+            problems.AddRange(ScanMachineKey(NAME_KEY4));
+            problems.AddRange(ScanMachineKey(NAME_KEY5));
+            problems.AddRange(ScanMachineKey(NAME_KEY6));
+            problems.AddRange(ScanMachineKey(NAME_KEY7));
+            problems.AddRange(ScanMachineKey(NAME_KEY8));
             // Depend is also read with /1 and /2 appended; a key that does not open adds nothing.
-            problems.AddRange(worcer(NAME_KEY8, "/1"));
-            problems.AddRange(worcer(NAME_KEY8, "/2"));
+            problems.AddRange(ScanMachineKey(NAME_KEY8, "/1"));
+            problems.AddRange(ScanMachineKey(NAME_KEY8, "/2"));
             return problems;
         }
 
-        protected List<WtRegystryProblem> worcer(string targetPath, string add = "")
+        protected List<WtRegistryProblem> ScanMachineKey(string targetPath, string add = "")
         {
-            return Action(SECTION_MACHINE, targetPath + add);
+            return ScanKey(SECTION_MACHINE, targetPath + add);
         }
     }
 }

@@ -6,11 +6,15 @@ using WtSystemEnvironment;
 
 namespace WtRegistry
 {
-    partial class WtRegystrySoundEventScaner : WtRegystryScaner
+    /// <summary>
+    /// Checks the sound file of every leaf key under Apps; a missing file becomes a delete-key
+    /// problem.
+    /// </summary>
+    public class WtRegistrySoundEventScanner : WtRegistryScanner
     {
         private const string TARGET_PATH = @"AppEvents\Schemes\Apps";
         private const string TARGET_LEBEL_PATH = @"AppEvents\EventLabels";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.SoundEvent;
+        private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.SoundEvent;
         private RegistryKey SECTION = Registry.CurrentUser;
 
         private List<string> deleteItems;
@@ -18,10 +22,10 @@ namespace WtRegistry
         /// <summary>
         /// deleteItems is reset on every scan and filled by getProblem as problems are found.
         /// </summary>
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
-            RegistryKey key = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            List<WtRegistryProblem> res = new List<WtRegistryProblem>();
+            RegistryKey key = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
 
             deleteItems = new List<string>();
             string[] names = key.GetSubKeyNames();
@@ -39,13 +43,13 @@ namespace WtRegistry
         /// Walks the keys under each app entry, recursing down to depth 4. Only keys with no
         /// subkeys are checked for a sound file.
         /// </summary>
-        private List<WtRegystryProblem> getProblem(string name, int depth)
+        private List<WtRegistryProblem> getProblem(string name, int depth)
         {
             if (depth > 4)
                 return null;
 
-            List<WtRegystryProblem> res = new List<WtRegystryProblem>();
-            RegistryKey key = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
+            List<WtRegistryProblem> res = new List<WtRegistryProblem>();
+            RegistryKey key = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
             if (key.GetSubKeyNames().Count() > 0)
             {
                 string[] names = key.GetSubKeyNames();
@@ -59,10 +63,10 @@ namespace WtRegistry
                 // A leaf's default value holds the sound file path. Empty values and values with
                 // no dot after the first character are skipped before the file check.
                 string exePath = (string)key.GetValue("");
-                if (exePath != null && exePath != "" && exePath.IndexOf(".") > 0 && !WtSysteEnvironmentManager.Inst.IsSystemFileExists(exePath))
+                if (exePath != null && exePath != "" && exePath.IndexOf(".") > 0 && !WtSystemEnvironmentManager.Inst.IsSystemFileExists(exePath))
                 {
                     // The problem deletes the whole leaf key, not just its value.
-                    res.Add(new WtRegystryProblem(SECTION, TARGET_PATH + @"\" + name, "", exePath, WtRegystriActionType.DELETE_KEY, PROBLEM_TYPE));
+                    res.Add(new WtRegistryProblem(SECTION, TARGET_PATH + @"\" + name, "", exePath, WtRegistryActionType.DELETE_KEY, PROBLEM_TYPE));
 
                     // Keeps the part after the first backslash. For example, "App\Open\.Current"
                     // is stored as "Open\.Current", and a name without a backslash is stored

@@ -8,20 +8,20 @@ namespace WtRegistry
     /// <summary>
     /// Reports services whose image file is missing; the fix deletes the whole service key.
     /// </summary>
-    public class WtRegystryServicesScaner : WtRegystryScaner
+    public class WtRegistryServicesScanner : WtRegistryScanner
     {
         private const string TARGET_PATH = @"SYSTEM\CurrentControlSet\services";
-        private const WtRegystriProblemType PROBLEM_TYPE = WtRegystriProblemType.Services;
+        private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.Services;
         private const string KEY_VALUE = @"ImagePath";
         private const string DRIVER_DEFAULT_PATH = @"systemroot\SYSTEM32\DRIVERS";
         private const string SERVICE_DEFAULT_PATH = @"systemroot\SYSTEM32";
 
         private RegistryKey SECTION = Registry.LocalMachine;
 
-        public override List<WtRegystryProblem> Scan()
+        public override List<WtRegistryProblem> Scan()
         {
-            List<WtRegystryProblem> problems = new List<WtRegystryProblem>();
-            RegistryKey apiKey = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
+            RegistryKey apiKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
             string[] names = apiKey.GetSubKeyNames();
             RegistryKey volume;
             string volumeDocs, volumeDefaultDocs;
@@ -29,7 +29,7 @@ namespace WtRegistry
 
             foreach (string name in names)
             {
-                volume = WtRegystryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
+                volume = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH + @"\" + name, false, RegWow64Options.KEY_WOW64_32KEY);
 
                 volumeDocs = (string)volume.GetValue(KEY_VALUE);
                 volume.Close();
@@ -57,18 +57,18 @@ namespace WtRegistry
                 {
                     volumeDocs = volumeDocs.Substring(0, index + 4);
 
-                    if (!WtSysteEnvironmentManager.Inst.IsSystemFileExists(Clean(volumeDocs)))
+                    if (!WtSystemEnvironmentManager.Inst.IsSystemFileExists(Clean(volumeDocs)))
                     {
-                        if (volumeDefaultDocs != null && WtSysteEnvironmentManager.Inst.IsSystemFileExists(Clean(volumeDefaultDocs)))
+                        if (volumeDefaultDocs != null && WtSystemEnvironmentManager.Inst.IsSystemFileExists(Clean(volumeDefaultDocs)))
                         {
                             continue;
                         }
 
-                        problems.Add(new WtRegystryProblem(SECTION, TARGET_PATH + @"\" + name,
+                        problems.Add(new WtRegistryProblem(SECTION, TARGET_PATH + @"\" + name,
                                 KEY_VALUE,
                                 volumeDocs,
-                                WtRegystriActionType.DELETE_KEY,
-                                WtRegystriProblemType.Services));
+                                WtRegistryActionType.DELETE_KEY,
+                                WtRegistryProblemType.Services));
                     }
                 }
             }

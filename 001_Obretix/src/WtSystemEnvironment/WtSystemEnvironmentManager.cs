@@ -8,14 +8,14 @@ namespace WtSystemEnvironment
     /// may hold %VAR% forms, start with a bare systemroot, or be a bare name, which is looked up in
     /// the Windows folders. Anything that cannot be resolved answers false; nothing throws.
     /// </summary>
-    public class WtSysteEnvironmentManager
+    public class WtSystemEnvironmentManager
     {
         private const string SYSTEM_ROOT = "systemroot";
         private static readonly string[] mSystemFolders = { "", "System32", "SysWOW64", "System" };
 
-        private static readonly WtSysteEnvironmentManager mInst = new WtSysteEnvironmentManager();
+        private static readonly WtSystemEnvironmentManager mInst = new WtSystemEnvironmentManager();
 
-        public static WtSysteEnvironmentManager Inst
+        public static WtSystemEnvironmentManager Inst
         {
             get
             {

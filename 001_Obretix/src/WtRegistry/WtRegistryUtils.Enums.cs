@@ -24,14 +24,14 @@ namespace WtRegistry
         KEY_ALL_ACCESS = 0x000F003F
     }
 
-    public enum WtRegystriActionType
+    public enum WtRegistryActionType
     {
         DELETE_KEY,
         DELETE_VALUE,
         CHANGE_VALUE
     };
 
-    public enum WtRegystriProblemType
+    public enum WtRegistryProblemType
     {
         SharedDll,
         Class,
@@ -47,7 +47,7 @@ namespace WtRegistry
         TypeLib,
         ObsSoft
     };
-    public partial class WtRegystryUtils
+    public partial class WtRegistryUtils
     {
     }
 }
