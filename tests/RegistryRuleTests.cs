@@ -65,7 +65,7 @@ public class RegistryRuleTests
 
         var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.App);
 
-        Assert.Equal(new[] { @"Software\Microsoft\Windows\CurrentVersion\App Paths\gone.exe" }, problems.Select(problem => problem.KepPath));
+        Assert.Equal(new[] { @"Software\Microsoft\Windows\CurrentVersion\App Paths\gone.exe" }, problems.Select(problem => problem.KeyPath));
     }
 
     [Fact]
@@ -77,7 +77,7 @@ public class RegistryRuleTests
         var cleaner = new WtRegistryCleaner();
         var problems = cleaner.Scan(WtRegistryProblemType.Class);
 
-        Assert.Equal(new[] { @"CLSID\{10101010-0000-0000-0000-000000000001}", "gone.control" }, problems.Select(problem => problem.KepPath));
+        Assert.Equal(new[] { @"CLSID\{10101010-0000-0000-0000-000000000001}", "gone.control" }, problems.Select(problem => problem.KeyPath));
         Assert.Empty(cleaner.Fix(problems));
         Assert.Null(Registry.ClassesRoot.OpenSubKey(@"CLSID\{10101010-0000-0000-0000-000000000001}"));
         Assert.Null(Registry.ClassesRoot.OpenSubKey("gone.control"));
@@ -95,7 +95,7 @@ public class RegistryRuleTests
 
         var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.StartMenu);
 
-        Assert.Equal(new[] { apps + @"\gone", apps + @"\twice" }, problems.Select(problem => problem.KepPath).OrderBy(path => path));
+        Assert.Equal(new[] { apps + @"\gone", apps + @"\twice" }, problems.Select(problem => problem.KeyPath).OrderBy(path => path));
     }
 
     [Fact]
@@ -110,7 +110,7 @@ public class RegistryRuleTests
 
         var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.TypeLib);
 
-        Assert.Equal(new[] { @"TypeLib\{20202020-0000-0000-0000-000000000001}", @"Interface\{20202020-0000-0000-0000-000000000004}" }, problems.Select(problem => problem.KepPath));
+        Assert.Equal(new[] { @"TypeLib\{20202020-0000-0000-0000-000000000001}", @"Interface\{20202020-0000-0000-0000-000000000004}" }, problems.Select(problem => problem.KeyPath));
     }
 
     [Fact]
@@ -124,7 +124,7 @@ public class RegistryRuleTests
 
         var problems = new WtRegistryCleaner().Scan(WtRegistryProblemType.Services);
 
-        Assert.Equal(new[] { @"SYSTEM\CurrentControlSet\services\gone" }, problems.Select(problem => problem.KepPath));
+        Assert.Equal(new[] { @"SYSTEM\CurrentControlSet\services\gone" }, problems.Select(problem => problem.KeyPath));
     }
 
     [Fact]

@@ -66,15 +66,15 @@ namespace WtRegistry
         /// </summary>
         public List<WtRegistryProblem> Fix(List<WtRegistryProblem> problems)
         {
-            List<WtRegistryProblem> faildProblems = new List<WtRegistryProblem>();
+            List<WtRegistryProblem> failedProblems = new List<WtRegistryProblem>();
 
             foreach (WtRegistryProblem problem in problems)
             {
                 if (!mProblemProcessor.FixProblem(problem))
-                    faildProblems.Add(problem);
+                    failedProblems.Add(problem);
             }
 
-            return faildProblems;
+            return failedProblems;
         }
 
         public void FixOne(WtRegistryProblem problem)

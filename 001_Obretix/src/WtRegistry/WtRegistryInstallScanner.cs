@@ -23,11 +23,11 @@ namespace WtRegistry
         {
             List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
 
-            problems.AddRange(worcer(TARGET_PATH_ROOT, SECTION_ROOT));
+            problems.AddRange(ScanAssemblies(TARGET_PATH_ROOT, SECTION_ROOT));
             return problems;
         }
 
-        protected List<WtRegistryProblem> worcer(string targetPath, RegistryKey section)
+        protected List<WtRegistryProblem> ScanAssemblies(string targetPath, RegistryKey section)
         {
             List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
             // Throws if Installer\Assemblies is absent, since the result is used without a null

@@ -21,7 +21,7 @@ namespace WtRegistry
         protected WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.Mur;
         protected List<WtRegistryElement> elements;
         /// <summary>
-        /// Subkey names directly under HKEY_USERS, filled by createUsernams before config runs.
+        /// Subkey names directly under HKEY_USERS, filled by createUsernames before config runs.
         /// </summary>
         protected List<string> usernames;
 
@@ -73,7 +73,7 @@ namespace WtRegistry
 
             // Order matters: usernames must be filled before config, because an override that
             // calls createUsernameElements reads that list.
-            createUsernams();
+            createUsernames();
             config();
 
             WtRegistryProblem problem;
@@ -88,7 +88,7 @@ namespace WtRegistry
             return problems;
         }
 
-        protected void createUsernams()
+        protected void createUsernames()
         {
             // Lists every subkey of HKEY_USERS. If the open returns null, GetSubKeyNames throws
             // and the whole scan stops.

@@ -12,7 +12,7 @@ namespace WtRegistry
     class WtRegistryObsSoftScanner : WtRegistryScanner
     {
         private const string TARGET_PATH_FW = @"SYSTEM";
-        private const string FIRE_WAL_PATH = @"services\SharedAccess\Parameters\FirewallPolicy\FirewallRules";
+        private const string FIREWALL_PATH = @"services\SharedAccess\Parameters\FirewallPolicy\FirewallRules";
         private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.ObsSoft;
 
         private RegistryKey SECTION = Registry.LocalMachine;
@@ -30,7 +30,7 @@ namespace WtRegistry
             RegistryKey apiKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH_FW, false, RegWow64Options.KEY_WOW64_32KEY);
             string[] names = apiKey.GetSubKeyNames();
             RegistryKey volume;
-            string[] params_path;
+            string[] valueNames;
             string data, path;
 
             foreach (string name in names)
@@ -39,20 +39,20 @@ namespace WtRegistry
                 // does not match.
                 if (name.IndexOf("ControlSet") == 0)
                 {
-                    volume = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
+                    volume = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIREWALL_PATH, false, RegWow64Options.KEY_WOW64_32KEY);
                     // A control set without the rules key gives null here, and GetValueNames then
                     // throws.
-                    params_path = volume.GetValueNames();
+                    valueNames = volume.GetValueNames();
 
-                    foreach (string param_prath in params_path)
+                    foreach (string valueName in valueNames)
                     {
-                        data = (string)volume.GetValue(param_prath);
+                        data = (string)volume.GetValue(valueName);
                         path = GetPath(data);
 
                         if (path != "" && !WtSystemEnvironmentManager.Inst.IsSystemFileExists(path))
                         {
-                            problems.Add(new WtRegistryProblem(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIRE_WAL_PATH,
-                                     param_prath,
+                            problems.Add(new WtRegistryProblem(SECTION, TARGET_PATH_FW + @"\" + name + @"\" + FIREWALL_PATH,
+                                     valueName,
                                      data,
                                      WtRegistryActionType.DELETE_VALUE,
                                      WtRegistryProblemType.ObsSoft));

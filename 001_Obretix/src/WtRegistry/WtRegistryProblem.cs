@@ -40,11 +40,11 @@ namespace WtRegistry
             // NewValue always stays null; nothing in this class sets it.
             mNewValue = null;
             mProblemType = problemType;
-            Path = KepPath;
+            Path = KeyPath;
             WinElementType = WinElementTypes.Registry;
         }
 
-        public string KepPath
+        public string KeyPath
         {
             get
             {
@@ -85,7 +85,7 @@ namespace WtRegistry
             }
         }
 
-        public string SectionDicr
+        public string SectionDesc
         {
             get
             {
@@ -126,7 +126,7 @@ namespace WtRegistry
         {
             StringBuilder res = new StringBuilder();
 
-            res.Append("Problem type=" + ProblemTypeDesc + "\nSection=" + SectionDicr + "\nKey=" + KepPath + "\n");
+            res.Append("Problem type=" + ProblemTypeDesc + "\nSection=" + SectionDesc + "\nKey=" + KeyPath + "\n");
 
             if (ActionType == WtRegistryActionType.DELETE_KEY)
             {

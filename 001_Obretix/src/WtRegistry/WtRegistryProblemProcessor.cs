@@ -6,13 +6,13 @@ namespace WtRegistry
    public class WtRegistryProblemProcessor
     {
         /// <summary>
-        /// Splits KepPath at its first backslash. The head is opened writable under Section and the
+        /// Splits KeyPath at its first backslash. The head is opened writable under Section and the
         /// rest is deleted beneath it, e.g. CLSID\{x} opens CLSID and deletes {x}. A path with no
         /// backslash names a key directly under Section.
         /// </summary>
         private bool DeleteKey(WtRegistryProblem problem)
         {
-            string parentPath = problem.KepPath.Contains("\\") ? problem.KepPath.Substring(0, problem.KepPath.IndexOf("\\")) : string.Empty;
+            string parentPath = problem.KeyPath.Contains("\\") ? problem.KeyPath.Substring(0, problem.KeyPath.IndexOf("\\")) : string.Empty;
             RegistryKey apiKey = null;
             try
             {
@@ -21,11 +21,11 @@ namespace WtRegistry
                 {
                     // Tree delete comes first. The plain DeleteSubKey fallback only succeeds for a
                     // key without subkeys.
-                    apiKey.DeleteSubKeyTree(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
+                    apiKey.DeleteSubKeyTree(problem.KeyPath.Substring(problem.KeyPath.IndexOf("\\") + 1));
                 }
                 catch
                 {
-                    apiKey.DeleteSubKey(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
+                    apiKey.DeleteSubKey(problem.KeyPath.Substring(problem.KeyPath.IndexOf("\\") + 1));
                 }
                 
 
@@ -41,13 +41,13 @@ namespace WtRegistry
                 apiKey = WtRegistryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.None);
                 try
                 {
-                    apiKey.DeleteSubKeyTree(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
+                    apiKey.DeleteSubKeyTree(problem.KeyPath.Substring(problem.KeyPath.IndexOf("\\") + 1));
                 }
                 catch
                 {
                     try
                     {
-                        apiKey.DeleteSubKey(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
+                        apiKey.DeleteSubKey(problem.KeyPath.Substring(problem.KeyPath.IndexOf("\\") + 1));
                     }
                     catch
                     {
@@ -65,13 +65,13 @@ namespace WtRegistry
             apiKey = WtRegistryUtils._openSubKey(problem.Section, parentPath, true, RegWow64Options.KEY_WOW64_64KEY);
             try
             {
-                apiKey.DeleteSubKeyTree(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
+                apiKey.DeleteSubKeyTree(problem.KeyPath.Substring(problem.KeyPath.IndexOf("\\") + 1));
             }
             catch
             {
                 try
                 {
-                    apiKey.DeleteSubKey(problem.KepPath.Substring(problem.KepPath.IndexOf("\\") + 1));
+                    apiKey.DeleteSubKey(problem.KeyPath.Substring(problem.KeyPath.IndexOf("\\") + 1));
                 }
                 catch
                 {
@@ -94,7 +94,7 @@ namespace WtRegistry
             try
             {
                 {
-                    apiKey = apiKey = WtRegistryUtils._openSubKey(problem.Section, problem.KepPath, true, RegWow64Options.KEY_WOW64_32KEY);
+                    apiKey = WtRegistryUtils._openSubKey(problem.Section, problem.KeyPath, true, RegWow64Options.KEY_WOW64_32KEY);
                 }
                 if (apiKey == null)
                     return false;
@@ -119,7 +119,7 @@ namespace WtRegistry
         /// </summary>
         private bool ChangeValue(WtRegistryProblem problem)
         {
-            RegistryKey apiKey = WtRegistryUtils._openSubKey(problem.Section, problem.KepPath, true, RegWow64Options.KEY_WOW64_32KEY);
+            RegistryKey apiKey = WtRegistryUtils._openSubKey(problem.Section, problem.KeyPath, true, RegWow64Options.KEY_WOW64_32KEY);
 
             if (apiKey == null)
                 return false;

@@ -13,7 +13,7 @@ namespace WtRegistry
     public class WtRegistrySoundEventScanner : WtRegistryScanner
     {
         private const string TARGET_PATH = @"AppEvents\Schemes\Apps";
-        private const string TARGET_LEBEL_PATH = @"AppEvents\EventLabels";
+        private const string TARGET_LABEL_PATH = @"AppEvents\EventLabels";
         private const WtRegistryProblemType PROBLEM_TYPE = WtRegistryProblemType.SoundEvent;
         private RegistryKey SECTION = Registry.CurrentUser;
 

@@ -26,7 +26,7 @@ namespace WtRegistry
         public override List<WtRegistryProblem> Scan()
         {
             List<WtRegistryProblem> res = new List<WtRegistryProblem>();
-            List<string> resTrues = new List<string>();
+            List<string> flaggedTypeLibs = new List<string>();
 
             //Scan all type libs
             RegistryKey key = null;
@@ -41,7 +41,7 @@ namespace WtRegistry
             foreach (String name in names)
             {
                 this.keys.Add(name);
-                if (TestSourse(name, 0))
+                if (TestSource(name, 0))
                 {
                     try
                     {
@@ -53,9 +53,9 @@ namespace WtRegistry
                         delKeyItem.DeleteValue("testVal");
 
 				        res.Add(new WtRegistryProblem(SECTION,LIBS+@"\" + name,"","",WtRegistryActionType.DELETE_KEY,PROBLEM_TYPE));
-                        // resTrues holds the flagged TypeLib ids that the second pass matches
+                        // flaggedTypeLibs holds the flagged TypeLib ids that the second pass matches
                         // against.
-                        resTrues.Add(name);
+                        flaggedTypeLibs.Add(name);
                     }
                     catch { }
                 }
@@ -71,7 +71,7 @@ namespace WtRegistry
                 {
                     // Exact, case-sensitive string match between the CLSID default value and a
                     // flagged TypeLib id.
-                    if (resTrues.Contains(keyTest.GetValue("").ToString()))
+                    if (flaggedTypeLibs.Contains(keyTest.GetValue("").ToString()))
                     {
                         try
                         {
@@ -100,14 +100,14 @@ namespace WtRegistry
         {
             List<WtRegistryProblem> res = new List<WtRegistryProblem>();
             RegistryKey key = null;
-            RegistryKey clasKey = null;
+            RegistryKey classKey = null;
             string[] names = null;
 
             key = WtRegistryUtils._openSubKey(SECTION, INTERFACE, false, RegWow64Options.None); 
-            clasKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.None);
+            classKey = WtRegistryUtils._openSubKey(SECTION, TARGET_PATH, false, RegWow64Options.None);
             
             // The known ids are every TypeLib id plus every CLSID subkey name.
-            keys.AddRange(clasKey.GetSubKeyNames().ToList());
+            keys.AddRange(classKey.GetSubKeyNames().ToList());
 
             names = key.GetSubKeyNames();
 
@@ -170,7 +170,7 @@ namespace WtRegistry
         /// depth 1, then 0 at depth 2 finds TypeLib\{id}\1.0\0\win32. It returns false as soon as
         /// any branch reaches depth 4 or has an existing file.
         /// </summary>
-        private bool TestSourse(string name, int depth)
+        private bool TestSource(string name, int depth)
         {
             if (depth == 4)
                 return false;
@@ -222,7 +222,7 @@ namespace WtRegistry
             {
                 foreach (String n in names)
                 {
-                    result = TestSourse(name + @"\" + n, depth + 1);
+                    result = TestSource(name + @"\" + n, depth + 1);
                     if (!result){
                         return result;
                     }

@@ -12,7 +12,7 @@ namespace WtRegistry
         public static extern int RegOpenKeyEx(IntPtr hKey, string subKey,
             int ulOptions, int samDesired, out IntPtr phkResult);
 
-        private static Dictionary<WtRegistryProblemType, string> mProblemTypeDisriptions = new Dictionary<WtRegistryProblemType, string>() { 
+        private static Dictionary<WtRegistryProblemType, string> mProblemTypeDescriptions = new Dictionary<WtRegistryProblemType, string>() { 
             { WtRegistryProblemType.SharedDll, "Missing Shared DLLs" }, 
             { WtRegistryProblemType.Class, "ActiveX and Class Issues" }, 
             { WtRegistryProblemType.Services, "Windows Services" }, 
@@ -32,8 +32,8 @@ namespace WtRegistry
         /// </summary>
         public static string ProblemTypeToString(WtRegistryProblemType problemType)
         {
-            if (mProblemTypeDisriptions.ContainsKey(problemType))
-                return mProblemTypeDisriptions[problemType];
+            if (mProblemTypeDescriptions.ContainsKey(problemType))
+                return mProblemTypeDescriptions[problemType];
 
             return "unknown problem";
         }
@@ -68,9 +68,7 @@ namespace WtRegistry
                 return null;
 
             // The wrapper owns the handle, so closing or disposing the returned key releases it.
-            RegistryKey sk = _pointerToRegistryKey(result, writable, true);
-
-            return sk;
+            return _pointerToRegistryKey(result, writable, true);
         }
 
         /// <summary>
@@ -84,8 +82,7 @@ namespace WtRegistry
             if (info == null)
                 return IntPtr.Zero;
             System.Runtime.InteropServices.SafeHandle sh = (System.Runtime.InteropServices.SafeHandle)info.GetValue(registryKey);
-            IntPtr ptr = sh.DangerousGetHandle();
-            return ptr;
+            return sh.DangerousGetHandle();
         }
 
         private static RegistryKey _pointerToRegistryKey(IntPtr hKey, bool writable, bool ownsHandle)
@@ -107,9 +104,7 @@ namespace WtRegistry
             Type registryKeyType = typeof(Microsoft.Win32.RegistryKey);
             Type[] registryKeyConstructorTypes = new Type[] { safeRegistryHandleType, typeof(Boolean) };
             System.Reflection.ConstructorInfo registryKeyConstructor = registryKeyType.GetConstructor(privateConstructors, null, registryKeyConstructorTypes, null);
-            RegistryKey result;
-            result = (RegistryKey)registryKeyConstructor.Invoke(new object[] { safeHandle, writable });
-            return result;
+            return (RegistryKey)registryKeyConstructor.Invoke(new object[] { safeHandle, writable });
         }
 
     }
