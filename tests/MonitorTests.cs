@@ -27,7 +27,7 @@ public class MonitorTests
     public void FileNamesAreTakenFromWindowsPathsAndNamesWithoutADot()
     {
         Assert.Equal("Settings.dat", new Cleaner::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings.dat").FileName);
-        Assert.Equal("Settings", new Cleaner::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings").FileNameWithoutExtention);
+        Assert.Equal("Settings", new Cleaner::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings").FileNameWithoutExtension);
         Assert.Equal("Settings", new MonitorApp::Obretix.WtFile(@"C:\ProgramData\PridaRex\Settings").FileNameWithoutExtension);
     }
 

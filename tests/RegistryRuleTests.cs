@@ -156,7 +156,7 @@ public class RegistryRuleTests
         Assert.True(settings.SubOptionsDictionary[SubOptionTypes.WindowsServices].IsChecked);
         Assert.False(settings.SubOptionsDictionary[SubOptionTypes.RecentDocuments].IsChecked);
 
-        settings.SetInternetExploreChecked(true);
+        settings.SetInternetExplorerChecked(true);
 
         Assert.True(settings.OptionsDictionary[DetoxTypes.History].IsChecked);
         Assert.True(settings.OptionsDictionary[DetoxTypes.TemporaryFiles].IsChecked);

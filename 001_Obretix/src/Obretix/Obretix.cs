@@ -195,7 +195,7 @@ namespace Obretix
             }
         }
 
-        public string FileNameWithoutExtention
+        public string FileNameWithoutExtension
         {
             get
             {
@@ -217,7 +217,7 @@ namespace Obretix
             {
                 sw.WriteLine(text);
                 sw.Close();
-            };
+            }
         }
 
         public void Append(string text)
@@ -245,7 +245,7 @@ namespace Obretix
                     result += sr.ReadLine() + "\n";
 
                 return result;
-            };
+            }
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace Obretix
                 }
 
                 return result;
-            };
+            }
         }
 
         public static void Delete(string fileName)

@@ -40,8 +40,7 @@ namespace Obretix
                 string Out = String.Empty;
                 while (count > 0)
                 {
-                    String str = new String(read, 0, count);
-                    Out += str;
+                    Out += new String(read, 0, count);
                     count = sr.Read(read, 0, 256);
                 }
                 sr.Close();
@@ -76,8 +75,7 @@ namespace Obretix
                 string Out = String.Empty;
                 while (count > 0)
                 {
-                    String str = new String(read, 0, count);
-                    Out += str;
+                    Out += new String(read, 0, count);
                     count = sr.Read(read, 0, 256);
                 }
                 sr.Close();

@@ -158,7 +158,7 @@ namespace Obretix
         /// Needs an exact, case-sensitive match on the full English name, e.g. "German (Austria)"
         /// gives "de-AT". No match, null included, gives UnknownLanguage.
         /// </summary>
-        public static string ConvertToShrot(string longLanguage)
+        public static string ConvertToShort(string longLanguage)
         {
             string result = UnknownLanguage;
 

@@ -20,27 +20,22 @@ namespace Obretix
         }
 
         public static void SetImageBrushFromResource(ImageBrush imageBrush, string resource) {
-            Uri resourceUri = new Uri(WtVisualBehavior.PackPath + resource);
-            BitmapImage temp = new BitmapImage(resourceUri);
-            imageBrush.ImageSource = temp;
+            imageBrush.ImageSource = new BitmapImage(new Uri(PackPath + resource));
         }
 
         public static void SetImageFromResource(this Image image, string resource)
         {
-            Uri resourceUri = new Uri(WtVisualBehavior.PackPath + resource);
-            BitmapImage temp = new BitmapImage(resourceUri);
-            image.Source = temp;
+            image.Source = new BitmapImage(new Uri(PackPath + resource));
         }
 
         public static ImageSource GetImageSourceFromResource(string resource)
         {
-            Uri resourceUri = new Uri(WtVisualBehavior.PackPath + resource);
-            return new BitmapImage(resourceUri);
+            return new BitmapImage(new Uri(PackPath + resource));
         }
 
-        public static bool IsSameResource(Image image, string lastDifferentIndex, string resource) {
+        public static bool IsSameResource(Image image, string marker, string resource) {
             string imageSource = image.Source.ToString();
-            int indexBeginSubstring = imageSource.LastIndexOf(lastDifferentIndex);
+            int indexBeginSubstring = imageSource.LastIndexOf(marker);
             if (indexBeginSubstring < 0)
             {
                 return false;
@@ -60,15 +55,14 @@ namespace Obretix
         //http://stackoverflow.com/questions/1126701/icon-to-wpf-imagesource
         public static ImageSource ToImageSource(System.Drawing.Icon icon)
         {
-            ImageSource imageSource = Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
-            return imageSource;
+            return Imaging.CreateBitmapSourceFromHIcon(icon.Handle, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
         }
 
         public static Object GetIconByPath(string path)
         {
-            using (System.Drawing.Icon temp = System.Drawing.Icon.ExtractAssociatedIcon(path))
+            using (System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(path))
             {
-                return ToImageSource(temp);
+                return ToImageSource(icon);
             }
         }
     }

@@ -15,7 +15,7 @@ namespace PridaRex
         private const string AddressToSend = "http://affiliates.example/api-connect/connect.php";
         private const string RegPath = @"HKLM\SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\PridaRexBasic";
         private const string RegPath64 = @"HKLM\SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\Uninstall\PridaRexBasic";
-        private const string AffilateIDRegValue = "Setup";
+        private const string AffiliateIDRegValue = "Setup";
         private const string WebsiteIDRegValue = "WebsiteID";
         private const string SEPARATOR = "|";
         private const string PrivateKey256 = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
@@ -24,7 +24,7 @@ namespace PridaRex
         {
             string allMessage = string.Empty;
             allMessage += GetWebsiteID(WebsiteIDRegValue,RegPath,RegPath64) + SEPARATOR;
-            allMessage += GetAffiliate(AffilateIDRegValue,RegPath,RegPath64) + SEPARATOR;
+            allMessage += GetAffiliate(AffiliateIDRegValue,RegPath,RegPath64) + SEPARATOR;
             allMessage += GetPublicIP() + SEPARATOR;
             allMessage += WtOSVersionInfo.Name + " " + WtOSVersionInfo.Edition + SEPARATOR;
             allMessage += GetMacAddress() + SEPARATOR;

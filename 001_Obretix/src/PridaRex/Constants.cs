@@ -667,8 +667,8 @@ namespace PridaRex
 		/// Design size of the main window in WPF device-independent units, where one unit is 1/96
 		/// inch.
 		/// </summary>
-		public const double StandartWidth	= 1020d;
-		public const double StandartHeight	= 673d;
+		public const double StandardWidth	= 1020d;
+		public const double StandardHeight	= 673d;
 
 		public const int PauseSleep			= 1000;
 

@@ -172,7 +172,7 @@ namespace PridaRex
             WtCommon.OpenInternetPageInWindowsBrowser(BuyAddress2);
         }
 
-        public void OpenUnclockWebPage()
+        public void OpenUnlockWebPage()
         {
             WtCommon.OpenInternetPageInWindowsBrowser(BuyAddress3);
         }
@@ -247,7 +247,7 @@ namespace PridaRex
             }
         }
 
-        private void CheckRunnedApplications()
+        private void CheckRunningApplications()
         {
             bool isInternetExplorerChecked = Settings.Instance.SubOptionsDictionary[SubOptionTypes.InternetExplorerHistory].IsChecked ||
                 Settings.Instance.SubOptionsDictionary[SubOptionTypes.InternetExplorerRecentlyTypesURLs].IsChecked ||
@@ -294,7 +294,7 @@ namespace PridaRex
                 Settings.Instance.SubOptionsDictionary[SubOptionTypes.GoogleChromeSavedPasswords].IsChecked;
 
            
-            if (WtInternetExplorer.IsRunned)
+            if (WtInternetExplorer.IsRunning)
             {
                 if (isInternetExplorerChecked)
                 {
@@ -304,12 +304,12 @@ namespace PridaRex
                     }
                     else
                     {
-                        Settings.Instance.SetInternetExploreChecked(false);
+                        Settings.Instance.SetInternetExplorerChecked(false);
                     }
                 }
             }
 
-            if (WtMozillaFirefox.IsRunned)
+            if (WtMozillaFirefox.IsRunning)
             {
                 if (isMozillaFirefoxChecked)
                 {
@@ -324,7 +324,7 @@ namespace PridaRex
                 }
             }
 
-            if (WtSafari.IsRunned)
+            if (WtSafari.IsRunning)
             {
                 if (isSafariChecked)
                 {
@@ -339,7 +339,7 @@ namespace PridaRex
                 }
             }
 
-            if (WtOpera.IsRunned)
+            if (WtOpera.IsRunning)
             {
                 if (isOperaChecked)
                 {
@@ -354,7 +354,7 @@ namespace PridaRex
                 }
             }
 
-            if (WtGoogleChrome.IsRunned)
+            if (WtGoogleChrome.IsRunning)
             {
                 if (isGoogleChromeChecked)
                 {
@@ -383,7 +383,7 @@ namespace PridaRex
             StopScan();
             ElementDataList.Clear();
             ResetProgressSettings();
-            CheckRunnedApplications();
+            CheckRunningApplications();
             CalculateCoefficient(ModeType.Scan);
 
             for (int i = 0; i < Settings.Instance.OptionsDictionary.Count; i++)
@@ -570,7 +570,7 @@ namespace PridaRex
 
         #region Scan methods
 
-        private List<WtWindowsElement> DelegetedScan(SubOptionTypes subOptionType)
+        private List<WtWindowsElement> DelegatedScan(SubOptionTypes subOptionType)
         {
             switch (subOptionType)
             {
@@ -766,7 +766,7 @@ namespace PridaRex
 
             if (checkedCount > 0)
             {
-                double detoxTypeProcent = MaxPercent / Convert.ToDouble(checkedCount);
+                double detoxTypePercent = MaxPercent / Convert.ToDouble(checkedCount);
                 List<WtWindowsElement> elements = new List<WtWindowsElement>();
 
                 for (SubOptionTypes subOptionType = startType; subOptionType <= endType; subOptionType++)
@@ -775,12 +775,12 @@ namespace PridaRex
                     {
                         if (Settings.Instance.SubOptionsDictionary[subOptionType].IsChecked && Settings.Instance.SubOptionsDictionary[subOptionType].IsVisible)
                         {
-                            GetFilesDelegate del = DelegetedScan;
+                            GetFilesDelegate del = DelegatedScan;
                             IAsyncResult gAsync = del.BeginInvoke(subOptionType, null, null);
 
-                            bool isNotTImeout = gAsync.AsyncWaitHandle.WaitOne(120 * 1000, true);
+                            bool isNotTimeout = gAsync.AsyncWaitHandle.WaitOne(120 * 1000, true);
 
-                            if (isNotTImeout)
+                            if (isNotTimeout)
                             {
                                 elements.AddRange(del.EndInvoke(gAsync));
                             }
@@ -814,7 +814,7 @@ namespace PridaRex
 
                             if (detoxType != DetoxTypes.Trash)
                             {
-                                percent += detoxTypeProcent;
+                                percent += detoxTypePercent;
                             }
 
                             AddData(localElementDataList, detoxType, percent, size);
@@ -823,7 +823,7 @@ namespace PridaRex
                             localElementDataList.Clear();
 
                             // A call that timed out still runs and sets its handle when it ends.
-                            if (isNotTImeout)
+                            if (isNotTimeout)
                                 gAsync.AsyncWaitHandle.Close();
                         }
                     }
@@ -912,7 +912,7 @@ namespace PridaRex
 
                 if (checkedCount > 0)
                 {
-                    double detoxTypeProcent = MaxPercent / Convert.ToDouble(checkedCount);
+                    double detoxTypePercent = MaxPercent / Convert.ToDouble(checkedCount);
 
                     if (detoxType == DetoxTypes.Trash)
                     {
@@ -962,7 +962,7 @@ namespace PridaRex
                                     }
                                 }
 
-                                percent += detoxTypeProcent;
+                                percent += detoxTypePercent;
                                 RemoveData(elements, detoxType, percent, size);
                                 elements.Clear();
                             }

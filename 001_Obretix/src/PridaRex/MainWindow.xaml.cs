@@ -39,7 +39,7 @@ namespace PridaRex
             /// Fixed width subtracted from the window width to size the Name column; a window 1000
             /// wide gives a column of 353.
             /// </summary>
-            private const double StandartWidth = 647;
+            private const double StandardWidth = 647;
                     /// <summary>
                     /// Resting, pressed and hover images of the unlock button.
                     /// </summary>
@@ -175,7 +175,7 @@ namespace PridaRex
                 CheckingLicense();
                 InitializeImageCheckBoxes();
                 SetCheckboxesOptionsEnable(true);
-                DissableNotUsebledParameters(false);
+                DisableNotUsedParameters(false);
                 InitializeOptionsButtons();
                 InitializeInfoButtons();
                 InitializeStartPauseStopButtons();
@@ -488,7 +488,7 @@ namespace PridaRex
                             settingsWindow.Show();
                             this.isSettingsWindowMinimized = false;
                         }
-                        this.СolumnName.Width = this.ActualWidth - StandartWidth;
+                        this.ColumnName.Width = this.ActualWidth - StandardWidth;
                         break;
                     case WindowState.Minimized:
                         if (optionsWindow.IsVisible)
@@ -513,7 +513,7 @@ namespace PridaRex
                             settingsWindow.Show();
                             this.isSettingsWindowMinimized = false;
                         }
-                        this.СolumnName.Width = this.ActualWidth - StandartWidth;
+                        this.ColumnName.Width = this.ActualWidth - StandardWidth;
                         break;
                     default:
                         break;
@@ -521,7 +521,7 @@ namespace PridaRex
             }
             private void _MainWindow_SizeChanged(object sender, SizeChangedEventArgs e)
             {
-                this.СolumnName.Width = this.ActualWidth - StandartWidth;
+                this.ColumnName.Width = this.ActualWidth - StandardWidth;
             }
             private void DispatcherTimer_Tick(object sender, EventArgs e)
             {
@@ -1154,7 +1154,7 @@ namespace PridaRex
                 /// Touches every options button except Logs and Trash, which keep their current
                 /// state.
                 /// </summary>
-                private void DissableNotUsebledParameters(Boolean isEnabled = false)
+                private void DisableNotUsedParameters(Boolean isEnabled = false)
                 {
                     this._ImageOptionsDetoxHistory.IsEnabled = isEnabled;
                     this._ImageOptionsDetoxCaches.IsEnabled = isEnabled;
@@ -1713,7 +1713,7 @@ namespace PridaRex
                 private void _ImageUnlock_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
                 {
                     WtVisualBehavior.SetImageFromResource(_ImageUnlock, _PictureUnlockButtonHover);
-                    detoxManager.OpenUnclockWebPage();
+                    detoxManager.OpenUnlockWebPage();
                 }
             // ==[ImageSettings]
                 private void _ImageSettings_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)

@@ -144,7 +144,7 @@ namespace PridaRex {
 			}
 		}
 
-		#region Canel Button
+		#region Cancel Button
 
 		private void _ImageCancel_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e) {
 			WtVisualBehavior.SetImageFromResource(_ImageCancel, "images/DMPC-button-cancel-hover.png");

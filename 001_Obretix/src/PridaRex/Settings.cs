@@ -91,7 +91,7 @@ namespace PridaRex
         {
             Dictionary<SubOptionTypes, SubOptions> tmpDict = new Dictionary<SubOptionTypes, SubOptions>();
 
-            bool IsInstalledInternetExplore = WtInternetExplorer.IsInstalled;
+            bool IsInstalledInternetExplorer = WtInternetExplorer.IsInstalled;
             bool IsInstalledGoogleChrome = WtGoogleChrome.IsInstalled;
             bool IsInstalledFirefox = WtMozillaFirefox.IsInstalled;
             bool IsInstalledOpera = WtOpera.IsInstalled;
@@ -100,9 +100,9 @@ namespace PridaRex
             bool IsVisibleShared = true;
 
             //DetoxHistory
-            tmpDict.Add(SubOptionTypes.InternetExplorerHistory, new SubOptions(DetoxTypes.History, "Internet Explorer History", true, IsInstalledInternetExplore));
-            tmpDict.Add(SubOptionTypes.InternetExplorerRecentlyTypesURLs, new SubOptions(DetoxTypes.History, "Internet Explorer Recently Types URLs", true, IsInstalledInternetExplore));
-            tmpDict.Add(SubOptionTypes.InternetExplorerDownloadHistory, new SubOptions(DetoxTypes.History, "Internet Explorer Download History", true, IsInstalledInternetExplore));
+            tmpDict.Add(SubOptionTypes.InternetExplorerHistory, new SubOptions(DetoxTypes.History, "Internet Explorer History", true, IsInstalledInternetExplorer));
+            tmpDict.Add(SubOptionTypes.InternetExplorerRecentlyTypesURLs, new SubOptions(DetoxTypes.History, "Internet Explorer Recently Types URLs", true, IsInstalledInternetExplorer));
+            tmpDict.Add(SubOptionTypes.InternetExplorerDownloadHistory, new SubOptions(DetoxTypes.History, "Internet Explorer Download History", true, IsInstalledInternetExplorer));
             tmpDict.Add(SubOptionTypes.MozillaFirefoxHistory, new SubOptions(DetoxTypes.History, "Mozilla Firefox History", true, IsInstalledFirefox));
             tmpDict.Add(SubOptionTypes.MozillaFirefoxAutocompleteFormHistory, new SubOptions(DetoxTypes.History, "Mozilla Firefox Form History", true, IsInstalledFirefox));
             tmpDict.Add(SubOptionTypes.MozillaFirefoxSitePreferences, new SubOptions(DetoxTypes.History, "Mozilla Firefox Site Preferences", true, IsInstalledFirefox));
@@ -144,8 +144,8 @@ namespace PridaRex
             tmpDict.Add(SubOptionTypes.WindowsDebugSymbols, new SubOptions(DetoxTypes.TemporaryFiles, "Windows Debug Symbols", true, IsVisibleShared));
             tmpDict.Add(SubOptionTypes.WindowsOldPrefetchData, new SubOptions(DetoxTypes.TemporaryFiles, "Windows Old Prefetch Data", true, IsVisibleShared));
             tmpDict.Add(SubOptionTypes.ChkdskFileFragments, new SubOptions(DetoxTypes.TemporaryFiles, "Chkdsk File Fragments", true, IsVisibleShared));
-            tmpDict.Add(SubOptionTypes.TemporaryInternetFiles, new SubOptions(DetoxTypes.TemporaryFiles, "Temporary Internet Files", true, IsInstalledInternetExplore));
-            tmpDict.Add(SubOptionTypes.InternetExplorerCookies, new SubOptions(DetoxTypes.TemporaryFiles, "Internet Explorer Cookies", true, IsInstalledInternetExplore));
+            tmpDict.Add(SubOptionTypes.TemporaryInternetFiles, new SubOptions(DetoxTypes.TemporaryFiles, "Temporary Internet Files", true, IsInstalledInternetExplorer));
+            tmpDict.Add(SubOptionTypes.InternetExplorerCookies, new SubOptions(DetoxTypes.TemporaryFiles, "Internet Explorer Cookies", true, IsInstalledInternetExplorer));
             tmpDict.Add(SubOptionTypes.MozillaFirefoxCookies, new SubOptions(DetoxTypes.TemporaryFiles, "Mozilla Firefox Cookies", true, IsInstalledFirefox));
             tmpDict.Add(SubOptionTypes.MozillaFirefoxSessions, new SubOptions(DetoxTypes.TemporaryFiles, "Mozilla Firefox Sessions", true, IsInstalledFirefox));
             tmpDict.Add(SubOptionTypes.MozillaFirefoxSavedPasswords, new SubOptions(DetoxTypes.TemporaryFiles, "Mozilla Firefox Saved Passwords", true, IsInstalledFirefox));
@@ -477,7 +477,7 @@ namespace PridaRex
         /// Sets the three Internet Explorer history entries and Internet Explorer Cookies. These
         /// span History and TemporaryFiles, so every category flag is recomputed afterwards.
         /// </summary>
-        public void SetInternetExploreChecked(bool isChecked)
+        public void SetInternetExplorerChecked(bool isChecked)
         {
             this.SubOptionsDictionary[SubOptionTypes.InternetExplorerHistory] =
                 new SubOptions(

@@ -72,12 +72,12 @@ namespace PridaRex
         public bool IsChecked;
         public bool IsVisible;
 
-        public SubOptions(DetoxTypes type, string name, bool isChecked, bool isVissible)
+        public SubOptions(DetoxTypes type, string name, bool isChecked, bool isVisible)
         {
             DetoxType = type;
             Name = name;
             IsChecked = isChecked;
-            IsVisible = isVissible;
+            IsVisible = isVisible;
         }
 
     }

@@ -1138,11 +1138,11 @@ namespace PridaRex
         /// <summary>
         /// Standard width of the application.
         /// </summary>
-        public const double StandartWidth = 1020d;
+        public const double StandardWidth = 1020d;
         /// <summary>
         /// Standard height of the application.
         /// </summary>
-        public const double StandartHeight = 673d;
+        public const double StandardHeight = 673d;
 
         /// <summary>
         /// Pause sleep value.

@@ -112,7 +112,7 @@ namespace Obretix.Applications
         /// ApplicationName is a process name without ".exe", as GetProcessesByName expects. The
         /// result is true when at least one process has that name.
         /// </summary>
-        public static bool IsRunnedApplication(string ApplicationName)
+        public static bool IsRunningApplication(string ApplicationName)
         {
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcessesByName(ApplicationName);
             bool flag = false;
@@ -127,7 +127,7 @@ namespace Obretix.Applications
         /// cannot inspect, such as System and Idle or processes it lacks rights to. Those processes
         /// are silently left out, so the list can be partial.
         /// </summary>
-        public static List<string> RunnedApplications
+        public static List<string> RunningApplications
         {
             get
             {

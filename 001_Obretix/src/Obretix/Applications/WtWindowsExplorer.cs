@@ -454,10 +454,10 @@ namespace Obretix.Applications
 
         // Folders matching the Microsoft and TEMP names, along with the default exclusions, are
         // skipped inside each user's AppData.
-        List<string> _whithoutMDirectoryMask = new List<string>();
-        _whithoutMDirectoryMask.Add(MicrosoftPath);
-        _whithoutMDirectoryMask.Add(TempPath);
-        _whithoutMDirectoryMask.AddRange(WtApplication.MaskWithout);
+        List<string> _withoutMDirectoryMask = new List<string>();
+        _withoutMDirectoryMask.Add(MicrosoftPath);
+        _withoutMDirectoryMask.Add(TempPath);
+        _withoutMDirectoryMask.AddRange(WtApplication.MaskWithout);
 
         List<WtWindowsElement> _users = WtApplication.AllUserAddressFolders;
 
@@ -466,7 +466,7 @@ namespace Obretix.Applications
         // Searches every user profile folder, not only the current user's.
         for (int i = 0; i < _users.Count; ++i)
           _elements.AddRange(WtDirectory.GetElementsAll(_users[i].Path + AppDataPath, 
-                                                        true, true, _mask, _whithoutMDirectoryMask, true, true));
+                                                        true, true, _mask, _withoutMDirectoryMask, true, true));
 
         return _elements;
       }
@@ -537,15 +537,15 @@ namespace Obretix.Applications
         _mask.Add(FntCacheDatFile);
         _mask.Add(FontCacheFile);
 
-        List<string> _whithoutMask = WtApplication.MaskWithout;
+        List<string> _withoutMask = WtApplication.MaskWithout;
         // The "~" exclusion applies only to the ServiceProfiles scan. The System32 scan passes no
         // exclusions.
-        _whithoutMask.Add(@"~");
+        _withoutMask.Add(@"~");
         _elements.AddRange(WtDirectory.GetElementsAll(WtApplication.System32Folder, true, true,
                                                       _mask, null, true, true));
         
         _elements.AddRange(WtDirectory.GetElementsAll(WtApplication.WindowsFolder + ServiceProfilesPath, true, true, 
-                                                      _mask, _whithoutMask, true, true));
+                                                      _mask, _withoutMask, true, true));
 
         return _elements;
       }

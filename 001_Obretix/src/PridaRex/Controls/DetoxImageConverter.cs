@@ -126,7 +126,7 @@ namespace PridaRex.Controls
 		public object GetLanguageIcon(string path)
 		{
 			string languageCountryCode = WtLanguages.GetLanguageFromLanguagePath(path);
-			languageCountryCode = WtLanguages.ConvertToShrot(languageCountryCode);
+			languageCountryCode = WtLanguages.ConvertToShort(languageCountryCode);
 			object objImage = Constants._ImagesFolderPath + Constants._LanguagesPath + Constants.LangMask + languageCountryCode + Constants.JPGMask;
 
 			return objImage;

@@ -19,7 +19,7 @@ namespace PridaRex.Detoxing
         /// Static, so one instance serves all scans in this class; Detox does not use it and builds
         /// its own cleaner.
         /// </summary>
-        protected static WtRegistryCleaner mCliner = new WtRegistryCleaner();
+        protected static WtRegistryCleaner mCleaner = new WtRegistryCleaner();
         #endregion
 
         #region Methods
@@ -35,7 +35,7 @@ namespace PridaRex.Detoxing
             // List<WtWindowsElement>; the loop copies each problem into a new list of the base
             // type. A scan with no problems yields an empty list. The scans below repeat this
             // pattern.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.SharedDll);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.SharedDll);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -51,7 +51,7 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanUnusedFileExtensions()
         {
             // Problems of type Class are the ones reported as unused file extensions.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Class);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.Class);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -66,7 +66,7 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanTypeLibraries()
         {
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.TypeLib);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.TypeLib);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -83,7 +83,7 @@ namespace PridaRex.Detoxing
         {
 
             // App problems are reported as software installers left in the registry.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.App);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.App);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -99,7 +99,7 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanFonts()
         {
             // Fonts problems are listed as application registry values pointing at fonts.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Fonts);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.Fonts);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -115,7 +115,7 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanInstaller()
         {
             // Instal problems are reported as installer remains.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Instal);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.Instal);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -132,7 +132,7 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanObsoleteSoftware()
         {
             // ObsSoft problems are listed as obsolete software.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.ObsSoft);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.ObsSoft);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -148,7 +148,7 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanRunAtStartup()
         {
             // Startup problems cover applications set to run at startup.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Startup);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.Startup);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -164,7 +164,7 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanStartMenuOrdering()
         {
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.StartMenu);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.StartMenu);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -179,7 +179,7 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanSoundEvents()
         {
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.SoundEvent);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.SoundEvent);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -194,7 +194,7 @@ namespace PridaRex.Detoxing
         /// <returns>The files found</returns>
         public static List<WtWindowsElement> ScanRunInStartMenu()
         {
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.StartMenu);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.StartMenu);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -210,7 +210,7 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanExplorerMRUs()
         {
             // The Mur problem type backs the Explorer most recently used list.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Mur);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.Mur);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -226,7 +226,7 @@ namespace PridaRex.Detoxing
         public static List<WtWindowsElement> ScanWindowsServices()
         {
             // Services problems are reported as Windows services entries.
-            List<WtRegistryProblem> problems = mCliner.Scan(WtRegistryProblemType.Services);
+            List<WtRegistryProblem> problems = mCleaner.Scan(WtRegistryProblemType.Services);
             List<WtWindowsElement> dllsList = new List<WtWindowsElement>();
             foreach (WtRegistryProblem item in problems)
             {
@@ -245,7 +245,7 @@ namespace PridaRex.Detoxing
         {
             // The element must be a WtRegistryProblem, as the scans above produce; any other
             // element fails the cast. A fresh cleaner is created for each fix instead of reusing
-            // mCliner.
+            // mCleaner.
             WtRegistryCleaner cleaner = new WtRegistryCleaner();
             cleaner.FixOne((WtRegistryProblem)element); 
         }

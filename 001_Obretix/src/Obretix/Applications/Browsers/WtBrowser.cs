@@ -3,7 +3,7 @@ namespace Obretix.Applications.Browsers
 {
     /// <summary>
     /// Shared constants for the browser classes. The Name, ApplicationName, IsInstalled, Close and
-    /// IsRunned members of each browser are static and declared per class, so callers must name the
+    /// IsRunning members of each browser are static and declared per class, so callers must name the
     /// browser class directly.
     /// </summary>
     public class WtBrowser : WtApplication
@@ -75,7 +75,7 @@ namespace Obretix.Applications.Browsers
         }
         /// <summary>
         /// CloseMainWindow only asks each process's main window to close and does not wait.
-        /// Processes without a main window return false and keep running, so IsRunned can still be
+        /// Processes without a main window return false and keep running, so IsRunning can still be
         /// true right after this returns.
         /// </summary>
         public static void Close()
@@ -91,11 +91,11 @@ namespace Obretix.Applications.Browsers
                 catch { }
             }
         }
-        public static bool IsRunned
+        public static bool IsRunning
         {
             get
             {
-                return WtApplication.IsRunnedApplication(ApplicationName);
+                return WtApplication.IsRunningApplication(ApplicationName);
             }
         }
         public static List<WtWindowsElement> History
@@ -270,11 +270,11 @@ namespace Obretix.Applications.Browsers
             }
         }
 
-        public static bool IsRunned
+        public static bool IsRunning
         {
             get
             {
-                return WtApplication.IsRunnedApplication(ApplicationName);
+                return WtApplication.IsRunningApplication(ApplicationName);
             }
         }
         public static List<WtWindowsElement> History
@@ -378,11 +378,11 @@ namespace Obretix.Applications.Browsers
             }
         }
 
-        public static bool IsRunned
+        public static bool IsRunning
         {
             get
             {
-                return WtApplication.IsRunnedApplication(ApplicationName);
+                return WtApplication.IsRunningApplication(ApplicationName);
             }
         }
         public static List<WtWindowsElement> CrashReports

@@ -131,7 +131,7 @@ namespace Obretix.Applications.Browsers
         /// <summary>
         /// Checks if Opera runned
         /// </summary>
-        public new static bool IsRunned { get { return IsRunnedApplication(ApplicationName); } }
+        public new static bool IsRunning { get { return IsRunningApplication(ApplicationName); } }
 
         /// <summary>
         /// Gets system languages

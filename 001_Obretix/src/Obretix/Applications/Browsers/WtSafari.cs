@@ -100,7 +100,7 @@ namespace Obretix.Applications.Browsers
         /// <summary>
         /// Checks if safari runned
         /// </summary>
-        public new static bool IsRunned { get { return IsRunnedApplication(ApplicationName); } }
+        public new static bool IsRunning { get { return IsRunningApplication(ApplicationName); } }
 
         /// <summary>
         /// Get safari history
