@@ -294,9 +294,7 @@ namespace Obretix
             // returned.
             int shortNamePartStart = fullFileName.LastIndexOf('\\') + 1;
             int shortNamePartEnd = fullFileName.Length;
-            string res = fullFileName.Substring(shortNamePartStart, shortNamePartEnd - shortNamePartStart);
-
-            return res;
+            return fullFileName.Substring(shortNamePartStart, shortNamePartEnd - shortNamePartStart);
         }
 
     }

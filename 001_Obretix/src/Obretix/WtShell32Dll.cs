@@ -90,9 +90,9 @@ namespace Obretix
 
         public static Shell32.Folder GetShell32NameSpace(object folder)
         {
-            Type shell = Type.GetTypeFromProgID("Shell.Application");
-            object o =  Activator.CreateInstance(shell);
-            return (Folder)shell.InvokeMember("NameSpace", System.Reflection.BindingFlags.InvokeMethod, null, o, new object[] { (object)folder });
+            Type shellAppType = Type.GetTypeFromProgID("Shell.Application");
+            object shell = Activator.CreateInstance(shellAppType);
+            return (Folder)shellAppType.InvokeMember("NameSpace", System.Reflection.BindingFlags.InvokeMethod, null, shell, new object[] { folder });
         }
 
     }

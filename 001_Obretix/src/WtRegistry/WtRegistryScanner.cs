@@ -27,9 +27,7 @@ namespace WtRegistry
         }
         public virtual List<WtRegistryProblem> Scan()
         {
-            List<WtRegistryProblem> problems = new List<WtRegistryProblem>();
-
-            return problems;
+            return new List<WtRegistryProblem>();
         }
     }
 }

@@ -363,7 +363,7 @@ namespace Obretix.Applications
       {
         // WPF clipboard access needs a single-threaded apartment, so the clear runs on its own STA
         // thread.
-        Thread t = new Thread((ThreadStart)(() => { System.Windows.Clipboard.Clear(); }));
+        Thread t = new Thread(() => { System.Windows.Clipboard.Clear(); });
 
         t.SetApartmentState(ApartmentState.STA);
         // The thread is not joined, so the getter can return before the clipboard is cleared.
@@ -371,9 +371,7 @@ namespace Obretix.Applications
 
         // The result is always empty. Reading this property only clears the clipboard and lists
         // nothing to delete.
-        List<WtWindowsElement> _elements = new List<WtWindowsElement>();
-
-        return _elements;
+        return new List<WtWindowsElement>();
       }
     }
 

@@ -127,9 +127,7 @@ namespace PridaRex.Controls
 		{
 			string languageCountryCode = WtLanguages.GetLanguageFromLanguagePath(path);
 			languageCountryCode = WtLanguages.ConvertToShort(languageCountryCode);
-			object objImage = Constants._ImagesFolderPath + Constants._LanguagesPath + Constants.LangMask + languageCountryCode + Constants.JPGMask;
-
-			return objImage;
+			return Constants._ImagesFolderPath + Constants._LanguagesPath + Constants.LangMask + languageCountryCode + Constants.JPGMask;
 		}
 	}
 }
