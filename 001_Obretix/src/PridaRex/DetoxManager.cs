@@ -17,8 +17,8 @@ namespace PridaRex
         private const string UpdateRegistryValue = "DisplayVersion";
         private const string UpdateDataSeparator = ";";
         private const string UpdaterName = "Updater.exe";
-        private const string BuyAddress2 = "http://store.example/order-w2/";
-        private const string BuyAddress3 = "http://store.example/order-w3/";
+        private const string BuyAddress = "http://store.example/order-w2/";
+        private const string UnlockAddress = "http://store.example/order-w3/";
 
         private delegate List<WtWindowsElement> GetFilesDelegate(SubOptionTypes subOptionType);
 
@@ -169,12 +169,12 @@ namespace PridaRex
 
         public void OpenBuyWebPage()
         {
-            WtCommon.OpenInternetPageInWindowsBrowser(BuyAddress2);
+            WtCommon.OpenInternetPageInWindowsBrowser(BuyAddress);
         }
 
         public void OpenUnlockWebPage()
         {
-            WtCommon.OpenInternetPageInWindowsBrowser(BuyAddress3);
+            WtCommon.OpenInternetPageInWindowsBrowser(UnlockAddress);
         }
 
         private void ResetProgressSettings(bool isResetProgress = true, bool isResetSizes = true, bool isResetElementID = true)
@@ -775,14 +775,14 @@ namespace PridaRex
                     {
                         if (Settings.Instance.SubOptionsDictionary[subOptionType].IsChecked && Settings.Instance.SubOptionsDictionary[subOptionType].IsVisible)
                         {
-                            GetFilesDelegate del = DelegatedScan;
-                            IAsyncResult gAsync = del.BeginInvoke(subOptionType, null, null);
+                            GetFilesDelegate scan = DelegatedScan;
+                            IAsyncResult asyncResult = scan.BeginInvoke(subOptionType, null, null);
 
-                            bool isNotTimeout = gAsync.AsyncWaitHandle.WaitOne(120 * 1000, true);
+                            bool isNotTimeout = asyncResult.AsyncWaitHandle.WaitOne(120 * 1000, true);
 
                             if (isNotTimeout)
                             {
-                                elements.AddRange(del.EndInvoke(gAsync));
+                                elements.AddRange(scan.EndInvoke(asyncResult));
                             }
 
                             for (int i = 0; i < elements.Count; i++)
@@ -824,7 +824,7 @@ namespace PridaRex
 
                             // A call that timed out still runs and sets its handle when it ends.
                             if (isNotTimeout)
-                                gAsync.AsyncWaitHandle.Close();
+                                asyncResult.AsyncWaitHandle.Close();
                         }
                     }
                     catch  {

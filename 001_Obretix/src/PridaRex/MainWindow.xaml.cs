@@ -84,10 +84,10 @@ namespace PridaRex
         #region Constructors
             public MainWindow()
             {
-                LoadingWindow lw = new LoadingWindow();
+                LoadingWindow loadingWindow = new LoadingWindow();
                 // The loading window stays up until initialization ends; on the new-version path
                 // it is closed after the main window.
-                lw.Show();
+                loadingWindow.Show();
                 // Set Window Size =======
                     InitializeComponentEx();
                 // Setting Properties ====
@@ -103,7 +103,7 @@ namespace PridaRex
                         // is false.
                         isCloseWithoutMessage = true;
                         this.Close();
-                        lw.Close();
+                        loadingWindow.Close();
                         // Returning here also skips the auto-start thread below, so no click is
                         // queued for a closed window.
                         return;
@@ -115,8 +115,8 @@ namespace PridaRex
 
                     InitializeSelfVisualComponents();
                     InitializeDelegates();
-                // Close lw =====
-                lw.Close();
+                // Close loadingWindow =====
+                loadingWindow.Close();
 
                 // Must follow InitializeSelfVisualComponents, which enables Start unconditionally.
                 // This call then disables Start when no category is checked.
