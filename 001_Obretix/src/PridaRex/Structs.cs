@@ -7,7 +7,7 @@ using Obretix;
 namespace PridaRex
 {
     /// <summary>
-    /// Represents an element in de Gird View
+    /// Represents an element in the Grid View
     /// </summary>
     public class ElementData
     {

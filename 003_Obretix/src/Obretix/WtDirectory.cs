@@ -356,8 +356,7 @@ namespace Obretix
             int startPositionNameFile = fullFileName.LastIndexOf('\\') + 1;
             int fullFileNameLength = fullFileName.Length;
 
-            string fileName = fullFileName.Substring(startPositionNameFile, fullFileNameLength - startPositionNameFile);
-            return fileName;
+            return fullFileName.Substring(startPositionNameFile, fullFileNameLength - startPositionNameFile);
         }
 
 
