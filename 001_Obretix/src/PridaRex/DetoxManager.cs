@@ -210,7 +210,7 @@ namespace PridaRex
 
             if(isResetElementID)
             {
-                elementID = 2000;
+                elementID = Constants.IDOfFirstElement;
             }
         }
 
@@ -778,7 +778,7 @@ namespace PridaRex
                             GetFilesDelegate scan = DelegatedScan;
                             IAsyncResult asyncResult = scan.BeginInvoke(subOptionType, null, null);
 
-                            bool isNotTimeout = asyncResult.AsyncWaitHandle.WaitOne(120 * 1000, true);
+                            bool isNotTimeout = asyncResult.AsyncWaitHandle.WaitOne(Constants.MaxTimeForScan, true);
 
                             if (isNotTimeout)
                             {

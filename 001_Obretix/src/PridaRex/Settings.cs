@@ -45,8 +45,8 @@ namespace PridaRex
             this.serviceData.isNotifyInternetBrowser = true;
             this.serviceData.isNotifyRecycleBin = true;
             this.IsMaximized = false;
-            this.WindowWidth = 1020;
-            this.WindowHeight = 673;
+            this.WindowWidth = Constants.StandardWidth;
+            this.WindowHeight = Constants.StandardHeight;
             this.OptionsDictionary = this.CreateOptions();
             this.SubOptionsDictionary = this.CreateSubOptions();
             this.LastDetoxedValue = "Never";

@@ -154,35 +154,35 @@ namespace Obretix.Applications
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(26).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_ROAMING).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string LocalFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(28).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_LOCAL).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string WindowsFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(36).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_WINDOWS).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string ProgramDataFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(35).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_PROGRAM_DATA).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string ProgramFilesFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(38).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_PROGRAM_FILES).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string ProgramFilesX86Folder
@@ -191,28 +191,28 @@ namespace Obretix.Applications
             {
                 // Only the text " (x86)" is appended, so "C:\Program Files" becomes "C:\Program
                 // Files (x86)".
-                return WtShell32Dll.GetShell32NameSpace(38).Items().Item(System.Reflection.Missing.Value).Path + X86Additional;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_PROGRAM_FILES).Items().Item(System.Reflection.Missing.Value).Path + X86Additional;
             }
         }
         protected static string System32Folder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(37).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_SYSTEM32).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string UserFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(40).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_USER).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string AllUsersFolder
         {
             get
             {
-                string Folder = WtShell32Dll.GetShell32NameSpace(40).Items().Item(System.Reflection.Missing.Value).Path;
+                string Folder = WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_USER).Items().Item(System.Reflection.Missing.Value).Path;
                 int i = Folder.LastIndexOf("\\");
                 Folder = Folder.Substring(0, i);
                 return Folder + AllUsersPath;
@@ -222,7 +222,7 @@ namespace Obretix.Applications
         {
             get
             {
-                string Folder = WtShell32Dll.GetShell32NameSpace(40).Items().Item(System.Reflection.Missing.Value).Path;
+                string Folder = WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_USER).Items().Item(System.Reflection.Missing.Value).Path;
                 int i = Folder.LastIndexOf("\\");
                 Folder = Folder.Substring(0, i);
                 return Folder + DefaultUserPath;
@@ -232,7 +232,7 @@ namespace Obretix.Applications
         {
             get
             {
-                string Folder = WtShell32Dll.GetShell32NameSpace(40).Items().Item(System.Reflection.Missing.Value).Path;
+                string Folder = WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_USER).Items().Item(System.Reflection.Missing.Value).Path;
                 int i = Folder.LastIndexOf("\\");
                 Folder = Folder.Substring(0, i);
                 return Folder;
@@ -260,21 +260,21 @@ namespace Obretix.Applications
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(8).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_RECENT_DOCUMENTS).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string TemporaryInternetFilesFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(32).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_TEMPORARY_INTERNET_FILES).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string HistoryFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(34).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_HISTORY).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         /// <summary>
@@ -291,35 +291,35 @@ namespace Obretix.Applications
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(53).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_COMMON_MUSIC).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string CommonPicturesFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(54).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_COMMON_PICTURES).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string CommonVideosFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(55).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_COMMON_VIDEO).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string MainMenuFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(11).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_MAIN_MENU).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
         protected static string DesktopFolder
         {
             get
             {
-                return WtShell32Dll.GetShell32NameSpace(16).Items().Item(System.Reflection.Missing.Value).Path;
+                return WtShell32Dll.GetShell32NameSpace(WtShell32Dll.SH32F_DESKTOP_).Items().Item(System.Reflection.Missing.Value).Path;
             }
         }
     }
