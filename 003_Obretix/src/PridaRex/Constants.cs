@@ -1288,7 +1288,7 @@ namespace PridaRex
         {
             // AppFolder starts with a backslash, so it is added straight onto the shell folder
             // path without a separator.
-            return Obretix.WtShell32Dll.GetShell32NameSpace(35).Items().Item(System.Reflection.Missing.Value).Path + AppFolder;
+            return Obretix.WtShell32Dll.GetShell32NameSpace(Obretix.WtShell32Dll.SH32F_PROGRAM_DATA).Items().Item(System.Reflection.Missing.Value).Path + AppFolder;
         }
 
         /// <summary>
