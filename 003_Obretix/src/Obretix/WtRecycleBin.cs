@@ -116,7 +116,7 @@ namespace Obretix
                         // Runs every verb whose name contains "restore" and also always the first
                         // verb, so more than one verb may run. The match depends on the UI
                         // language.
-                        if ((fiVerb.Name.ToUpper().Contains("estore".ToUpper())) || (0 == i))
+                        if ((fiVerb.Name.ToUpper().Contains("estore".ToUpper())) || (RestoreCommand == i))
                         {
                             fiVerb.DoIt();
                         }
@@ -201,7 +201,7 @@ namespace Obretix
 
                         // Runs the verb whose name contains "properties", or else the verb at
                         // index 3.
-                        if ((fiVerb.Name.ToUpper().Contains("roperties".ToUpper())) || (3 == i && properties == null))
+                        if ((fiVerb.Name.ToUpper().Contains("roperties".ToUpper())) || (PropertiesCommand == i && properties == null))
                         {
                             properties = fiVerb;
                         }
